@@ -26,6 +26,16 @@ namespace msclr.interop
 			public MarshalHelper()
 			{
 			}
+
+			/// <summary>
+			/// An unmanaged, null-terminated ANSI copy of the string, freed when the context is.
+			/// </summary>
+			public static unsafe sbyte* marshal_as(string _from, LinkedList<object> _clean_up_list)
+			{
+				sbyte* ptr = (sbyte*)Marshal.StringToHGlobalAnsi(_from).ToPointer();
+				_clean_up_list.AddLast(new UnmanagedBuffer(ptr));
+				return ptr;
+			}
 		}
 
 		internal readonly LinkedList<object> _clean_up_list = new LinkedList<object>();
@@ -122,6 +132,11 @@ namespace msclr.interop
 	internal class UnmanagedBuffer : context_node_base, IDisposable
 	{
 		private unsafe sbyte* _ptr;
+
+		public unsafe UnmanagedBuffer(sbyte* ptr)
+		{
+			_ptr = ptr;
+		}
 
 		private void ReleaseBuffer()
 		{
