@@ -498,11 +498,11 @@ namespace beta_1
             // The port header uses the raw text of the fields, not the parsed numbers, so whatever
             // the user typed is emitted unchanged.
             src.code.Text = src.code.Text + string.Format("module {0}(", this.module.Text);
-            src.code.Text = src.code.Text + string.Format("\r\n\tinput [{0}:{1}] {2}", this.msb1.Text, this.lsb1.Text, this.name1.Text);
+            src.code.Text = src.code.Text + string.Format("\r\n\tinput [{0}:{1}] {2},", this.msb1.Text, this.lsb1.Text, this.name1.Text);
             src.code.Text = src.code.Text + string.Format("\r\n\toutput [{0}:{1}] {2}", this.msb2.Text, this.lsb2.Text, this.name2.Text);
             if (normButton.Checked)
             {
-                src.code.Text = src.code.Text + string.Format("\r\n\toutput [{0}:{1}] {2}", this.msb0.Text, this.lsb0.Text, this.name0.Text);
+                src.code.Text = src.code.Text + string.Format(",\r\n\toutput [{0}:{1}] {2}", this.msb0.Text, this.lsb0.Text, this.name0.Text);
             }
             src.code.Text = src.code.Text + ");\r\n\r\n";
 
@@ -553,9 +553,9 @@ namespace beta_1
             }
             src.code.Text = src.code.Text + String.Format("\twire [{0}:0] _pos_;\r\n", power - 1);
                         
-            // Each pass tests the top half of the still-unresolved window; if any bit there is
-            // set, that position bit becomes 1 and the data is kept, otherwise it becomes 0 and
-            // the data is shifted left by half the window. With pow_2 = 16 the windows are 8, 4, 2
+            // Each pass tests the top half of the still-unresolved window; if no bit there is
+            // set, that position bit becomes 1 and the data is shifted left by half the window,
+            // otherwise it becomes 0 and the data is kept, so _pos_ counts the leading zeros. With pow_2 = 16 the windows are 8, 4, 2
             // and 1 bits wide, so after the last pass the highest set bit sits at the top.
             for(n = 1, bit = pow_2 ; n <= power ; n++, bit = bit / 2)
             {
@@ -563,13 +563,13 @@ namespace beta_1
                 {
                     // With pow_2 = 16 and n = 1, bit is 16 and this tests _work_0[15:8], which
                     // sets _pos_[3].
-                    src.code.Text = src.code.Text + String.Format("\tassign _pos_[{0}] = |_work_{1}[{2}:{3}];\r\n", power - n, n - 1, pow_2 - 1, pow_2 - (bit / 2) );
+                    src.code.Text = src.code.Text + String.Format("\tassign _pos_[{0}] = ~|_work_{1}[{2}:{3}];\r\n", power - n, n - 1, pow_2 - 1, pow_2 - (bit / 2) );
                 }
                 else
                 {
                     // On the last pass the window is one bit wide, so only the top bit is tested
                     // and no OR reduction is needed.
-                    src.code.Text = src.code.Text + String.Format("\tassign _pos_[{0}] = _work_{1}[{2}];\r\n", power - n, n - 1, pow_2 - 1 );
+                    src.code.Text = src.code.Text + String.Format("\tassign _pos_[{0}] = ~_work_{1}[{2}];\r\n", power - n, n - 1, pow_2 - 1 );
                 }
                 src.code.Text = src.code.Text + String.Format("\twire [{0}:0] _work_{1} = _pos_[{2}] ?\r\n",pow_2 - 1, n , power - n);
                 // The shift amount is half of the window tested above, so a window with nothing
@@ -597,7 +597,7 @@ namespace beta_1
             }
 
             // When the position port is narrower than power, only the low bits of _pos_ are kept.
-            // When it is wider, zeros are appended on the right, which multiplies the value.
+            // When it is wider, it is zero-extended at the top.
             if ( power == len_pos )
             {
                 src.code.Text = src.code.Text + String.Format("\tassign {0} = _pos_;\r\n", name2.Text );
@@ -608,7 +608,7 @@ namespace beta_1
             }
             else
             {
-                src.code.Text = src.code.Text + String.Format("\tassign {0} = {{_pos_, {1}'b0}};\r\n", name2.Text, len_pos - power );
+                src.code.Text = src.code.Text + String.Format("\tassign {0} = {{{1}'b0, _pos_}};\r\n", name2.Text, len_pos - power );
             }
 
             src.code.Text = src.code.Text + "endmodule\r\n";
