@@ -723,9 +723,9 @@ namespace beta_1
             // do. The two agree only after the lsb1 TextChanged handler has run.
             if (this.lsb_in != 0)
                 src.code.Text += string.Format("\twire [{0}:0] _in_ = {1};\r\n", unit_i - 1, this.name1.Text);
-            // _work_0 is the input sign- or zero-extended on top, using the input's msb bit name
-            // for the fill.
-            src.code.Text += string.Format("\twire [{0}:0] _work_0 = {{{1}, {2}}};\r\n", top, Module1.FillBitsByName(signed1.Checked, fill_len, insrc, msb1.Text), insrc);
+            // _work_0 is the input sign- or zero-extended on top, filled from the top bit of insrc,
+            // which is unit_i - 1 whether or not the input was re-based into _in_.
+            src.code.Text += string.Format("\twire [{0}:0] _work_0 = {{{1}, {2}}};\r\n", top, Module1.FillBitsByName(signed1.Checked, fill_len, insrc, (unit_i - 1).ToString()), insrc);
 
             // Stage i shifts left by j = 2^i when bit i of in2 is set. The top stage has the
             // opposite polarity because in2's msb carries negative weight -2^(unit-1): a zero
@@ -922,7 +922,7 @@ namespace beta_1
             src.code.Text += "\r\n";
             if (this.lsb_in != 0)
                 src.code.Text += string.Format("\twire [{0}:0] _in_ = {1};\r\n", unit_i - 1, this.name1.Text);
-            src.code.Text += string.Format("\twire [{0}:0] _work_0 = {{{1}, {2}}};\r\n", top, Module1.FillBitsByName(signed1.Checked, fill_len, insrc, msb1.Text), insrc);
+            src.code.Text += string.Format("\twire [{0}:0] _work_0 = {{{1}, {2}}};\r\n", top, Module1.FillBitsByName(signed1.Checked, fill_len, insrc, (unit_i - 1).ToString()), insrc);
 
             i = 0; j = 1;
             while (i < unit)

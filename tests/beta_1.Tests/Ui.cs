@@ -58,6 +58,12 @@ namespace beta_1.Tests
 				.Select(l => l.Trim()).Where(l => l != "" && !l.Contains("$finish")).ToArray();
 		}
 
+		/// <summary>Each displayed line as its whitespace-separated numbers.</summary>
+		public static long[][] Rows(string[] lines)
+		{
+			return lines.Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(long.Parse).ToArray()).ToArray();
+		}
+
 		static string Run(string program, string args, string dir)
 		{
 			var info = new ProcessStartInfo(program, args)
