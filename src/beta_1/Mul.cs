@@ -577,6 +577,8 @@ namespace beta_1
 
 		private void do_generate()
 		{
+			// The names are read again here, since renaming a port does not run ovf_test.
+			this.ovf_test();
 			Source source = new Source();
 			this.sources.Add(source);
 			source.Text = "Generated Code: Mul";
@@ -662,6 +664,8 @@ namespace beta_1
 			}
 			int num = 0;
 			int num2 = 1;
+			// msb of the sums that enter the stage, after any cut of the stage before
+			int msb_prev = this.len_x - 1;
 			// Stage num adds neighbouring sums that are num2 terms apart. num2 doubles on each
 			// pass until it passes len_yy.
 			while (num2 <= this.len_yy)
@@ -669,9 +673,10 @@ namespace beta_1
 				int num3 = num2 + num2;
 				int num4 = num3 - 1;
 				int num5 = num2 - 1;
-				// num6 is the msb of this stage's sums. It is capped at len_res - 1, and num7
-				// counts the top bits dropped. The comment warns when more than one bit is cut.
-				int num6 = this.len_x + num4 + num;
+				// num6 is the msb of this stage's sums: the sum of two msb_prev sums, num2 apart,
+				// needs num2 + 1 more bits. It is capped at len_res - 1, and num7 counts the top
+				// bits dropped. The comment warns when more than one bit is cut.
+				int num6 = msb_prev + num2 + 1;
 				int num7 = 0;
 				if (num6 > this.len_res - 1)
 				{
@@ -697,16 +702,17 @@ namespace beta_1
 						if (j - num5 < this.len_y)
 						{
 							source.code.Text += string.Format("\twire [{0}:0] _sum_{1}_{2} = \r\n", num6, num + 1, j - num4);
-							source.code.Text += string.Format("\t\t{0} + \r\n", Module1.fill_cut(num2 + 1 - num7, true, text2, this.len_x + num + num2 / 2 - 1, ""));
-							source.code.Text += string.Format("\t\t{0};\r\n", Module1.fill_cut(1 - num7, true, text3, this.len_x + num + num2 / 2 - 1, string.Format("{0}'b0", num2)));
+							source.code.Text += string.Format("\t\t{0} + \r\n", Module1.fill_cut(num2 + 1 - num7, true, text2, msb_prev, ""));
+							source.code.Text += string.Format("\t\t{0};\r\n", Module1.fill_cut(1 - num7, true, text3, msb_prev, string.Format("{0}'b0", num2)));
 						}
 						else
 						{
-							source.code.Text += string.Format("\twire [{0}:0] _sum_{1}_{2} = \r\n", this.len_x + num4 + num, num + 1, j - num4);
-							source.code.Text += string.Format("\t\t{{{0}, {1}}};\r\n", Module1.FillBitsCounted(num2 + 1 - num7, true, text2, this.len_x + num + num2 / 2 - 1), text2);
+							source.code.Text += string.Format("\twire [{0}:0] _sum_{1}_{2} = \r\n", num6, num + 1, j - num4);
+							source.code.Text += string.Format("\t\t{{{0}, {1}}};\r\n", Module1.FillBitsCounted(num2 + 1 - num7, true, text2, msb_prev), text2);
 						}
 					}
 				}
+				msb_prev = num6;
 				num++;
 				num2 *= 2;
 			}
