@@ -278,9 +278,9 @@ namespace beta_1
 				label5.Enabled = false;
 			}
 
-			// clip surplus
+			// clip surplus: the remainder and the dividend bits below sf_cut that no step consumed
 			clipped_s = new Clip("_s_", clip_s.Checked, false,
-				len_denin, point_s, sd_sou, len_sou, point_sou);
+				len_denin + len_numin - sf_cut, point_s, sd_sou, len_sou, point_sou);
 	Msg.Text = string.Format("Clip_s: len_den={0}, point={1}\r\n",
 	len_den, point_s);
 
@@ -325,7 +325,10 @@ namespace beta_1
 			string divider, is_zero;
 			bool exist_zd;
 			bool exist_of_q, exist_of_s;
+			string den_s;
 
+			// The clip boxes have no handlers of their own, so the clips are rebuilt here.
+			size();
 			form_src = new Source();
 			sources.Add(form_src);
 			form_src.Text = "Generated Code: Divide";
@@ -672,6 +675,9 @@ namespace beta_1
 			}
 
 			form_src.code.Text += "\r\n\t// post-process\r\n";
+			// The surplus is sliced from sf_cut, and the denominator is aligned to that slice.
+			den_s = (sf_cut < len_numin) ? string.Format("{{_den_{0}, {1}'b0}}", div_cnt, len_numin - sf_cut)
+				: string.Format("_den_{0}", div_cnt);
 			if(sd_denin)
 				divider = string.Format(
 					"(_num_{0}[{1}] ^ _den_{0}[{2}])",
@@ -686,6 +692,13 @@ namespace beta_1
 			{
 				j = (int)(step * duty);
 				reg_str += "\r\n\t\t// post-process\r\n";
+
+				// zero_divide
+				if(exist_zd)
+				{
+					form_src.code.Text +=  "\treg _zd_;\r\n";
+					reg_str += string.Format("\t\t_zd_ <= _zd_{0};\r\n", div_cnt);
+				}
 
 				// quotient
 				if(sd_denin)
@@ -710,7 +723,7 @@ namespace beta_1
 
 				// surplus
 				form_src.code.Text +=  string.Format(
-					"\treg {0} _s_;\r\n", vect(len_den-1, 0));
+					"\treg {0} _s_;\r\n", vect(len_s, 0));
 				// A negative final remainder is corrected by adding the denominator back once, or
 				// by subtracting it when the signed denominator is negative.
 				reg_str += string.Format(
@@ -718,24 +731,27 @@ namespace beta_1
 				if(sd_denin)
 				{
 					reg_str += string.Format(
-						"\t\t(_den_{0}[{1}] ? _num_{0}{2} - _den_{0} :\r\n",
-						div_cnt, len_den-1, vect(len_num-1, len_numin));
+						"\t\t(_den_{0}[{1}] ? _num_{0}{2} - {3} :\r\n",
+						div_cnt, len_den-1, vect(len_num-1, sf_cut), den_s);
 					reg_str += string.Format(
-						"\t\t\t_num_{0}{1} + _den_{0}) :\r\n",
-						div_cnt, vect(len_num-1, len_numin));
+						"\t\t\t_num_{0}{1} + {2}) :\r\n",
+						div_cnt, vect(len_num-1, sf_cut), den_s);
 					reg_str += string.Format(
 						"\t\t_num_{0}{1};\r\n",
-						div_cnt, vect(len_num-1, len_numin));
+						div_cnt, vect(len_num-1, sf_cut));
 				}
 				else
 				{
 					reg_str += string.Format(
-						"\t\t_num_{0}{1} + _den_{0} : _num_{0}{1};\r\n",
-						div_cnt, vect(len_num-1, len_numin));
+						"\t\t_num_{0}{1} + {2} : _num_{0}{1};\r\n",
+						div_cnt, vect(len_num-1, sf_cut), den_s);
 				}
 			}
 			else
 			{
+				// zero_divide
+				if(exist_zd)
+					form_src.code.Text +=  string.Format("\twire _zd_ = _zd_{0};\r\n", div_cnt);
 				// quotient
 				if(sd_denin)
 				{
@@ -755,24 +771,24 @@ namespace beta_1
 				// surplus
 				form_src.code.Text +=  string.Format(
 					"\twire {0} _s_ = _num_{1}[{2}] ?\r\n",
-					vect(len_den-1, 0), div_cnt, len_num-1);
+					vect(len_s, 0), div_cnt, len_num-1);
 				if(sd_denin)
 				{
 					form_src.code.Text +=  string.Format(
-						"\t\t(_den_{1}[{0}] ? _num_{1}{2} - _den_{1} :\r\n",
-						len_den-1, div_cnt, vect(len_num-1, len_numin));
+						"\t\t(_den_{1}[{0}] ? _num_{1}{2} - {3} :\r\n",
+						len_den-1, div_cnt, vect(len_num-1, sf_cut), den_s);
 					form_src.code.Text +=  string.Format(
-						"\t\t\t_num_{0}{1} + _den_{0}) :\r\n",
-						div_cnt, vect(len_num-1, len_numin));
+						"\t\t\t_num_{0}{1} + {2}) :\r\n",
+						div_cnt, vect(len_num-1, sf_cut), den_s);
 					form_src.code.Text +=  string.Format(
 						"\t\t_num_{0}{1};\r\n",
-						div_cnt, vect(len_num-1, len_numin));
+						div_cnt, vect(len_num-1, sf_cut));
 				}
 				else
 				{
 					form_src.code.Text +=  string.Format(
-						"\t\t_num_{0}{1} + _den_{0} : _num_{0}{1};\r\n",
-						div_cnt, vect(len_num-1, len_numin));
+						"\t\t_num_{0}{1} + {2} : _num_{0}{1};\r\n",
+						div_cnt, vect(len_num-1, sf_cut), den_s);
 				}
 			}
 
@@ -789,7 +805,7 @@ namespace beta_1
 					"\tassign {0} = {1};\r\n", sof_name.Text, clipped_s.eq_flag);
 			if(exist_zd)
 				form_src.code.Text +=  string.Format(
-					"\tassign {0} = _zd_{1};\r\n", zd_name.Text, div_cnt);
+					"\tassign {0} = _zd_;\r\n", zd_name.Text);
 			// The always block is written only when latency is nonzero; without a clock every
 			// stage is combinational.
 			if(sync)
@@ -823,6 +839,11 @@ namespace beta_1
 				form_src.code.Text += string.Format(
 					", .{0}({0})", sof_name.Text);
 			}
+			if(exist_zd)
+			{
+				form_src.code.Text += string.Format(
+					", .{0}({0})", zd_name.Text);
+			}
 			if(sync)
 			{
 				form_src.code.Text += string.Format(
@@ -846,6 +867,11 @@ namespace beta_1
 			{
 				form_src.code.Text += string.Format(
 					"\twire {0};\r\n", sof_name.Text);
+			}
+			if(exist_zd)
+			{
+				form_src.code.Text += string.Format(
+					"\twire {0};\r\n", zd_name.Text);
 			}
 			if(sync)
 			{
@@ -906,14 +932,14 @@ namespace beta_1
 				sd_qou = true;
 			}
 			signed_q.Checked = sd_qou;
+			// The fitted quotient point is the numerator point minus the denominator point; it is
+			// set first, so that the width comes from len_q as size() derives it for that point.
+			point_qou = point_num - point_den;
+			q_point.Text = string.Format("{0}", point_qou);
 			q_msb.Text = string.Format("{0}", len_q - 1);
 			msb_qou = len_q - 1;
 			q_lsb.Text = "0";
 			lsb_qou = 0;
-			// The fitted quotient point is the numerator point minus the denominator point; the
-			// width comes from len_q as derived by size().
-			point_qou = point_num - point_den;
-			q_point.Text = string.Format("{0}", point_qou);
 
 			size();
 		}
@@ -921,13 +947,13 @@ namespace beta_1
 		private void fit_s_Click(object sender, System.EventArgs e)
 		{
 			signed_s.Checked = false;
-			// The fitted surplus range is [len_denin:0], which gives len_denin + 1 bits, unsigned,
-			// at the numerator point.
-			msb_sou = len_denin;
+			// The fitted surplus range is [len_denin + len_numin - sf_cut:0], one bit more than the
+			// raw surplus, unsigned, at the raw surplus point.
+			msb_sou = len_denin + len_numin - sf_cut;
 			s_msb.Text = string.Format("{0}", msb_sou);
 			s_lsb.Text = "0";
 			lsb_sou = 0;
-			point_sou = point_numin;
+			point_sou = point_s;
 			s_point.Text = string.Format("{0}", point_sou);
 
 			size();

@@ -58,10 +58,11 @@ namespace beta_1.Tests
 				.Select(l => l.Trim()).Where(l => l != "" && !l.Contains("$finish")).ToArray();
 		}
 
-		/// <summary>Each displayed line as its whitespace-separated numbers.</summary>
+		/// <summary>Each displayed line as its whitespace-separated numbers; x or z reads as long.MinValue.</summary>
 		public static long[][] Rows(string[] lines)
 		{
-			return lines.Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(long.Parse).ToArray()).ToArray();
+			return lines.Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)
+				.Select(v => long.TryParse(v, out long n) ? n : long.MinValue).ToArray()).ToArray();
 		}
 
 		static string Run(string program, string args, string dir)
