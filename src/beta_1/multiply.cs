@@ -745,11 +745,24 @@ namespace beta_1
 			}
 			else
 			{
-				bool os = true;
-				module_code = string.Concat(module_code,string.Format("\tinput [{0}:{1}] {2},",int.Parse(msb1.Text),int.Parse(lsb1.Text),name_v));
-				if(signed1.Checked) module_code = string.Concat(module_code,"\t// signed, ");
+				// The ports, sign and point are those of the variable, in1 or in2.
+				TextBox vmsb = v1 ? msb1 : msb2, vlsb = v1 ? lsb1 : lsb2, vpoint = v1 ? point1 : point2;
+				bool vsigned = v1 ? signed1.Checked : signed2.Checked;
+				// A negative constant is used as its magnitude, and its sign joins _sgn_.
+				bool c_neg = (v1 ? c2 : c1) < 0;
+				int c_len = 0;
+				while((1L<<c_len)<=Math.Abs((long)(v1 ? c2 : c1))) c_len++;
+				var_len = Math.Abs(int.Parse(vmsb.Text)-int.Parse(vlsb.Text))+1;
+				// _res_ holds the magnitude of the product, var_len + c_len bits, and a sign bit
+				// when either factor can be negative; its point is the variable's.
+				bool res_signed = vsigned || c_neg;
+				int res_len = var_len + c_len + (res_signed ? 1 : 0);
+				Clip clip = new Clip("_res_", clipping.Checked, res_signed, res_len, int.Parse(vpoint.Text), signed0.Checked, iw0, b0);
+				bool os = clip.eq_flag != "" && overflow.Text != "";
+				module_code = string.Concat(module_code,string.Format("\tinput [{0}:{1}] {2},",int.Parse(vmsb.Text),int.Parse(vlsb.Text),name_v));
+				if(vsigned) module_code = string.Concat(module_code,"\t// signed, ");
 				else module_code = string.Concat(module_code,"\t// unsigned, ");
-				module_code = string.Concat(module_code,string.Format("point: {0}\r\n",point1.Text));
+				module_code = string.Concat(module_code,string.Format("point: {0}\r\n",vpoint.Text));
 				if(os)
 				module_code = string.Concat(module_code,string.Format("\toutput [{0}:{1}] {2},",msb0.Text,lsb0.Text,name0.Text));
 				else module_code = string.Concat(module_code,string.Format("\toutput [{0}:{1}] {2});",msb0.Text,lsb0.Text,name0.Text));
@@ -762,7 +775,6 @@ namespace beta_1
 				// mul_w defaults to c1, which is the constant when in2 is the variable; the else
 				// branch switches to c2 when in1 is the variable.
 				mul_w = c1;
-				var_len = Math.Abs(getnum(msb2.Text)-getnum(lsb2.Text))+1;
 				var_signed = false;
 				if(v1==false)
 				{
@@ -772,7 +784,7 @@ namespace beta_1
 						// A signed variable is turned into its magnitude, and its sign is kept in
 						// _sgn_ to restore the sign after the multiply.
 						module_code = string.Concat(module_code,string.Format("\twire[{0}:0] _var_ = {1}[{2}] ? -{1} : {1};\r\n",var_len-1,name2.Text,msb2.Text));
-						module_code = string.Concat(module_code,string.Format("\twire _sgn_ = {0}[{1}];\r\n",name2.Text,msb2.Text));
+						module_code = string.Concat(module_code,string.Format("\twire _sgn_ = {0}[{1}]{2};\r\n",name2.Text,msb2.Text,c_neg ? " ^ 1'b1" : ""));
 					}
 					else
 					{
@@ -782,17 +794,22 @@ namespace beta_1
 				else
 				{
 					mul_w = c2;
-					var_len = Math.Abs(int.Parse(msb1.Text)-int.Parse(lsb1.Text))+1;
 					if(signed1.Checked)
 					{
 						var_signed = true;
 						module_code = string.Concat(module_code,string.Format("\twire[{0}:0] _var_ = {1}[{2}] ? -{1} : {1};\r\n",var_len-1,name_v,msb1.Text));
-						module_code = string.Concat(module_code,string.Format("\twire _sgn_ = {0}[{1}];\r\n",name_v,msb1.Text));
+						module_code = string.Concat(module_code,string.Format("\twire _sgn_ = {0}[{1}]{2};\r\n",name_v,msb1.Text,c_neg ? " ^ 1'b1" : ""));
 					}
 					else
 					{
 						module_code = string.Concat(module_code,string.Format("\twire [{0}:0] _var_ = {1};\r\n",var_len-1,name_v));
 					}
+				}
+				if(c_neg)
+				{
+					if(!var_signed) module_code = string.Concat(module_code,"\twire _sgn_ = 1'b1;\r\n");
+					var_signed = true;
+					mul_w = -mul_w;
 				}
 
 				// start of binary decomposition	
@@ -869,21 +886,29 @@ namespace beta_1
 
 				// end of binary decomposition
 
+				// The one item left is the product, shifted up to its Base; no item means 0.
+				if(wl.Count==0) text0 = "1'b0";
+				else if(wl[0].Base>0) text0 = string.Format("{{{0}, {1}'b0}}",wl[0].Name,wl[0].Base);
+				else text0 = wl[0].Name;
+
 				// if it`s signed then ...
 				if(var_signed)
 				{
-					// text0 and reslen come from the last addition made, so _res_ refers to the
-					// final sum.
-					module_code = string.Concat(module_code,string.Format("\twire [{0}:0] _res_ = _sgn_ ? -{1} : {1};\r\n",reslen,text0));
+					module_code = string.Concat(module_code,string.Format("\twire [{0}:0] _res_ = _sgn_ ? -{1} : {1};\r\n",res_len-1,text0));
 				}
 				else
 				{
-					module_code = string.Concat(module_code,string.Format("\twire [{0}:0] _res_ = {1};\r\n",reslen,text0));
+					module_code = string.Concat(module_code,string.Format("\twire [{0}:0] _res_ = {1};\r\n",res_len-1,text0));
 				}
 
+				// _out_ and _over_ bring _res_ to the output's width, point and sign.
+				module_code = string.Concat(module_code,string.Format("\twire [{0}:0] _out_ = {1};\r\n",iw0-1,clip.eq_out));
+				if(os)
+				module_code = string.Concat(module_code,string.Format("\twire _over_ = {0};\r\n",clip.eq_flag));
 				module_code = string.Concat(module_code,string.Format("\tassign {0} = _out_;\r\n",name0.Text));
 				if(os)
 				module_code = string.Concat(module_code,string.Format("\tassign {0} = _over_;\r\n",overflow.Text));
+				module_code = string.Concat(module_code,"endmodule\r\n");
 				sr.code.Text = string.Concat(sr.code.Text, module_code);	// writing constant to source
 			}
 			
@@ -906,7 +931,7 @@ namespace beta_1
 			int working_sum_length;	//this one is counting with each addition
 			int working_sum_name_number;
 			int working_sum_width;
-			int last_sum_name_number = 0;
+			int last_sum_name_number = 1;	// _sum1_0 when the tree has no second level
 			int last_sum_index = 0;
 			int index;
 			int ret_len, len;
@@ -1017,73 +1042,14 @@ namespace beta_1
 			// rset is the number of integer bits of the product, including any sign bit.
 			rset = len-seek;
 
-			line = string.Concat(line,string.Format("\twire [{0}:0] _res_ = _sum{1}_{2}[{0}:0];//c\r\n",len-1,last_sum_name_number+1,last_sum_index));
+			line = string.Concat(line,string.Format("\twire [{0}:0] _res_ = _sum{1}_{2}[{0}:0];//c\r\n",len-1,last_sum_name_number,last_sum_index));
 
-			int of_w;
-			
-			if(signed0.Checked==true) of_w = 0;
-			else of_w = 1;
+			// The output is _res_ brought to its width, point and sign, as the other forms do.
+			Clip clip = new Clip("_res_", clipping.Checked, false, len, seek, signed0.Checked,
+				Math.Abs(int.Parse(msb0.Text)-int.Parse(lsb0.Text))+1, int.Parse(point0.Text));
+			line = string.Concat(line,string.Format("\tassign {0} = {1};\r\n",name0.Text,clip.eq_out));
+			if((may_overflow)&&(overflow.Text!="")) line = string.Concat(line,string.Format("\tassign {0} = {1};\r\n",overflow.Text,clip.eq_flag));
 
-			// For unsigned outputs of_w of 1 turns msb-lsb into the width; for signed outputs the
-			// width minus the sign bit is used.
-			roff = Math.Abs(int.Parse(msb0.Text)-int.Parse(lsb0.Text))+of_w;
-
-			int out_point;
-			out_point = int.Parse(point0.Text);
-
-			// rsub is how far the output point is from the product point. Positive pads zeros on
-			// the right, negative drops low bits.
-			rsub = out_point-seek;
-			// ret_len is the difference in integer bits between output and product. Positive
-			// zero-extends at the top; negative means high product bits are cut off.
-			ret_len = roff-out_point-rset;
-			int to_clip = ret_len;
-
-			if(signed0.Checked == true) ret_len -= 1;
-			if(to_clip>0) texto = string.Format("{{{0}'b0, _res_[{1}:",ret_len,len-1);
-			else texto = string.Format("{{_res_[{0}:",(len-1+to_clip));
-			if(rsub>0) textb1 = string.Format("0], {0}'b0}}",rsub);
-			else if(rsub<0) textb1 = string.Format("{0}]}}",-rsub);
-			else textb1 = string.Format("0]}}");
-			// When clipping and high bits are cut off, any set bit in the dropped range forces the
-			// output to all ones (with a 0 sign bit for a signed output) and raises the flag.
-			if((clipping.Checked==true)&&(ret_len<0))
-			{
-				line = string.Concat(line,string.Format("\tassign {0} = ",name0.Text));
-				if(signed0.Checked==true)
-				{
-					line = string.Concat(line,string.Format("(|_res_[{0}:{1}]) ? {{1'b0, {{{2}{{1'b1}}}}}} : {{1'b0, {3}{4}}};\r\n",len-1,len+ret_len+1,roff,texto,textb1));
-					line = string.Concat(line,string.Format("\tassign {0} = |_res_[{1}:{2}];\r\n",overflow.Text,len-1,len+ret_len+1));
-				}
-				else
-				{
-					line = string.Concat(line,string.Format("(|_res_[{0}:{1}]) ? {{{2}{{1'b1}}}} : {3}{4};\r\n",len-1,len+ret_len,roff,texto,textb1));
-					line = string.Concat(line,string.Format("\tassign {0} = |_res_[{1}:{2}];\r\n",overflow.Text,len-1,len+ret_len));
-				}
-			}
-			else
-			{
-				if(may_overflow)
-				{
-					if(signed0.Checked==true)
-					{
-						line = string.Concat(line,string.Format("\tassign {0} = |_res_[{1}:{2}];\r\n",overflow.Text,len-1,len+ret_len+1));
-					}
-					else
-					{
-						line = string.Concat(line,string.Format("\tassign {0} = |_res_[{1}:{2}];\r\n",overflow.Text,len-1,len+ret_len));
-					}
-				}
-				if(signed0.Checked==true)
-				{
-					line = string.Concat(line,string.Format("\tassign {0} = {{1'b0, {1}{2}}};\r\n",name0.Text,texto,textb1));
-				}
-				else
-				{
-					line = string.Concat(line,string.Format("\tassign {0} = {1}{2};\r\n",name0.Text,texto,textb1));
-				}
-			}
-			
 			line = string.Concat(line,string.Format("endmodule\r\n"));
 
 			sr.code.Text = string.Concat(sr.code.Text, line);
@@ -1104,7 +1070,7 @@ namespace beta_1
 			int working_sum_length;	//this one is counting with each addition
 			int working_sum_name_number;
 			int working_sum_width;
-			int last_sum_name_number = 0;
+			int last_sum_name_number = 1;	// _sum1_0 when the tree has no second level
 			int last_sum_index = 0;
 			int index;
 			int ret_len, len;
@@ -1234,79 +1200,14 @@ namespace beta_1
 			seek = int.Parse(point1.Text)+int.Parse(point2.Text);
 			rset = len-seek;
 
-			line = string.Concat(line,string.Format("\twire [{0}:0] _res_ = _sgn_ ? -_sum{1}_{2} : _sum{1}_{2};//b\r\n",len-1,last_sum_name_number+1,last_sum_index));
+			line = string.Concat(line,string.Format("\twire [{0}:0] _res_ = _sgn_ ? -_sum{1}_{2} : _sum{1}_{2};//b\r\n",len-1,last_sum_name_number,last_sum_index));
 
-			int out_len;
-			out_len = Math.Abs(int.Parse(msb0.Text)-int.Parse(lsb0.Text))+1;
-
-			int out_point;
-
-			// Here out_point counts the output's integer bits, including the sign bit.
-			out_point = out_len - int.Parse(point0.Text);
-			rsub = int.Parse(point0.Text) - seek;
-			ret_len = out_point - rset;
-
-			// textsmax and textmin are the largest positive and most negative values of the output
-			// width, used as clip limits.
-			textsmax = string.Format("{{1'b0, {{{0}{{1'b1}}}}}}",out_len-1);
-			textmin = string.Format("{{1'b1, {0}'b0}}",out_len-1);
-			if(ret_len>0) texto = string.Format("{{{0}'b0, _res_[{1}:",ret_len,len-1);
-			else texto = string.Format("{{_res_[{0}:",(len-1+ret_len));
-			if(rsub>0) ss = string.Format("0], {0}'b0}}",rsub);
-			else if(rsub<0) ss = string.Format("{0}]}}",-rsub);
-			else ss = string.Format("0]}}");
-
-			if((clipping.Checked==true)&&(ret_len<0))
-			{
-				if(signed0.Checked==true)
-				{
-					// When exactly one integer bit is dropped, overflow is a mismatch between the
-					// top two result bits; otherwise the dropped bits must all equal the sign bit.
-					if(ret_len==-1)
-					{
-						line = string.Concat(line,string.Format("\tassign {0} = (~_res_[{1}] & _res_[{2}]) |\r\n",overflow.Text,len-1,len-2));
-						line = string.Concat(line,string.Format("\t\t(_res_[{0}] & ~_res_[{1}]);\r\n",len-1,len-2));
-						line = string.Concat(line,string.Format("\tassign {0} = ",name0.Text));
-						line = string.Concat(line,string.Format("(~_res_[{0}] & _res_[{1}]) ? {2} :\r\n",len-1,len-2,textsmax));
-						line = string.Concat(line,string.Format("\t\t((_res_[{0}] & ~_res_[{1}]) ? {2} :\r\n",len-1,len-2,textmin));
-						line = string.Concat(line,string.Format("\t\t{0}{1});\r\n",texto,ss));
-					}
-					else
-					{
-						line = string.Concat(line,string.Format("\tassign {0} = (~_res_[{1}] & |_res_[{2}:{3}]) |\r\n",overflow.Text,len-1,len-2,len+ret_len-1));
-						line = string.Concat(line,string.Format("\t\t(_res_[{0}] & ~&_res_[{1}:{2}]);\r\n",len-1,len-2,len+ret_len-1));
-						line = string.Concat(line,string.Format("\tassign {0} = ",name0.Text));
-						line = string.Concat(line,string.Format("(~_res_[{0}] & |_res_[{1}:{2}]) ? {3} :\r\n",len-1,len-2,len+ret_len-1,textsmax));
-						line = string.Concat(line,string.Format("\t\t((_res_[{0}] & ~&_res_[{1}:{2}]) ? {3} :\r\n",len-1,len-2,len+ret_len-1,textmin));
-						line = string.Concat(line,string.Format("\t\t{0}{1});\r\n",texto,ss));
-					}
-				}
-				else
-				{
-					// An unsigned output cannot hold a negative product, so a negative non-zero
-					// result clips to 0 and sets the flag.
-					line = string.Concat(line,string.Format("\tassign {0} = (_sgn_ & |_res_) | |_res_[{1}:{2}];\r\n",overflow.Text,len-1,len+ret_len));
-					line = string.Concat(line,string.Format("\tassign {0} =",name0.Text));
-					line = string.Concat(line,string.Format("_sgn_ ? {0}'b0 :\r\n",out_len));
-					line = string.Concat(line,string.Format("\t\t(|_res_[{0}:{1}] ? {{{2}{{1'b1}}}} : {3}{4});\r\n",len-1,len+ret_len,out_len,texto,ss));
-				}
-			}
-			else
-			{
-				if(may_overflow)
-				{
-					if(signed0.Checked==true)
-					{
-						line = string.Concat(line,string.Format("\tassign {0} = (~_res_[{1}] & |_res_[{2}:{3}]) |\r\n",overflow.Text,len-1,len-2,len+ret_len));
-						line = string.Concat(line,string.Format("\t\t(_res_[{0}] & ~&_res_[{0}:{1}]);\r\n",len-1,len-2,len+ret_len));
-					}
-					else
-					{
-						line = string.Concat(line,string.Format("\tassign {0} = _sgn_ | |_res_[{1}:{2}];\r\n",overflow.Text,len-1,len+ret_len));
-					}
-				}
-				line = string.Concat(line,string.Format("\tassign {0} = {1}{2};\r\n",name0.Text,texto,ss));
-			}
+			// The output is the signed _res_ brought to its width, point and sign, as the other
+			// forms do.
+			Clip clip = new Clip("_res_", clipping.Checked, true, len, seek, signed0.Checked,
+				Math.Abs(int.Parse(msb0.Text)-int.Parse(lsb0.Text))+1, int.Parse(point0.Text));
+			line = string.Concat(line,string.Format("\tassign {0} = {1};\r\n",name0.Text,clip.eq_out));
+			if((may_overflow)&&(overflow.Text!="")) line = string.Concat(line,string.Format("\tassign {0} = {1};\r\n",overflow.Text,clip.eq_flag));
 			line = string.Concat(line,string.Format("endmodule\r\n"));
 			sr.code.Text = string.Concat(sr.code.Text, line);
 		}
