@@ -48,6 +48,8 @@ namespace beta_1
 
         List<inItem> inputs;
 
+        List<Source> sources;
+
         /// <summary>
         /// The form starts with four inputs, each 16 bits wide (msb 15, lsb 0), matching the
         /// default count of 4.
@@ -68,6 +70,8 @@ namespace beta_1
             inputs.Add(p);
             p = new inItem("in4", 15, 0);
             inputs.Add(p);
+            sources = new List<Source>();
+            show_inputs();
         }
 
         protected override void Dispose(bool disposing)
@@ -75,6 +79,14 @@ namespace beta_1
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            // The generated windows and the viewer are closed together with this form.
+            if (disposing && sources != null)
+            {
+                foreach (Source src in sources)
+                    src.Close();
+                if (extracted != null)
+                    extracted.Close();
             }
             base.Dispose(disposing);
         }
@@ -133,6 +145,7 @@ namespace beta_1
             this.gen.Size = new Size(97, 26);
             this.gen.TabIndex = 155;
             this.gen.Text = "generate";
+            this.gen.Click += new EventHandler(this.gen_Click);
             this.gen.UseVisualStyleBackColor = true;
             // 
             // get1
@@ -196,6 +209,7 @@ namespace beta_1
             this.fit.Size = new Size(46, 25);
             this.fit.TabIndex = 115;
             this.fit.Text = "fit";
+            this.fit.Click += new EventHandler(this.fit_Click);
             this.fit.UseVisualStyleBackColor = true;
             // 
             // label5
@@ -245,6 +259,7 @@ namespace beta_1
             this.ins.Size = new Size(76, 25);
             this.ins.TabIndex = 158;
             this.ins.Text = "insert";
+            this.ins.Click += new EventHandler(this.ins_Click);
             this.ins.UseVisualStyleBackColor = true;
             // 
             // lsb0
@@ -264,6 +279,7 @@ namespace beta_1
             this.del.Size = new Size(81, 25);
             this.del.TabIndex = 129;
             this.del.Text = "delete";
+            this.del.Click += new EventHandler(this.del_Click);
             this.del.UseVisualStyleBackColor = true;
             // 
             // lsbs
@@ -461,13 +477,165 @@ namespace beta_1
             this.PerformLayout();
         }
 
+        /// <summary>
+        /// Reads the inputs back from msg, one "name [msb:lsb]" a line, so that what the box shows
+        /// is what is generated.
+        /// </summary>
         void make_inputs()
         {
             inputs.Clear();
+            foreach (string line in msg.Lines)
+            {
+                string[] part = line.Split(new char[] { '[', ':', ']' });
+                if (part[0].Trim() == "") continue;
+                inputs.Add(new inItem(part[0].Trim(), part.Length > 1 ? part[1].Trim() : "", part.Length > 2 ? part[2].Trim() : ""));
+            }
         }
         void remove_inItems(int index)
         {
-            
+            if (index < inputs.Count)
+                inputs.RemoveAt(index);
+        }
+
+        // msg lists the inputs and in_cnt counts them
+        void show_inputs()
+        {
+            string text = "";
+            foreach (inItem p in inputs)
+                text += string.Format("{0} [{1}:{2}]\r\n", p.Name, p.MostSignificantBit, p.LeastSignificantBit);
+            msg.Text = text;
+            in_cnt.Text = inputs.Count.ToString();
+        }
+
+        // the line of msg that holds the caret
+        int caret_row()
+        {
+            return msg.Text.Substring(0, msg.SelectionStart).Split('\n').Length - 1;
+        }
+
+        private void ins_Click(object sender, EventArgs e)
+        {
+            make_inputs();
+            cur_row = Math.Min(caret_row(), inputs.Count);
+            inputs.Insert(cur_row, new inItem(textBox3.Text, textBox2.Text, textBox1.Text));
+            show_inputs();
+        }
+
+        private void del_Click(object sender, EventArgs e)
+        {
+            make_inputs();
+            cur_row = caret_row();
+            remove_inItems(cur_row);
+            show_inputs();
+        }
+
+        /// <summary>
+        /// The output becomes as wide as the widest input, [n-1:0].
+        /// </summary>
+        private void fit_Click(object sender, EventArgs e)
+        {
+            int n = 1;
+            make_inputs();
+            foreach (inItem p in inputs)
+                n = Math.Max(n, p.length());
+            msb0.Text = (n - 1).ToString();
+            lsb0.Text = "0";
+        }
+
+        /// <summary>
+        /// An input as wide as the output: right puts a narrower one at the low end with zero bits
+        /// above, left at the high end with zero bits below; a wider one is cut the same way.
+        /// </summary>
+        string align(inItem p, int len)
+        {
+            int n = p.length();
+            if (n == len)
+                return p.Name;
+            if (n < len)
+                return radioButton1.Checked ? string.Format("{{{0}, {1}'b0}}", p.Name, len - n) : string.Format("{{{0}'b0, {1}}}", len - n, p.Name);
+            if (radioButton1.Checked)
+                return string.Format("{0}[{1}:{2}]", p.Name, p.MostSignificantBit, p.MostSignificantBit - len + 1);
+            return string.Format("{0}[{1}:{2}]", p.Name, p.LeastSignificantBit + len - 1, p.LeastSignificantBit);
+        }
+
+        private void gen_Click(object sender, EventArgs e)
+        {
+            Source src;
+            int len, sel_len, i, j, sel_lsb;
+            string ports;
+            List<string> stage, next;
+
+            make_inputs();
+            show_inputs();
+            src = new Source();
+            sources.Add(src);
+            src.Text = "Generated Code: Multiplex";
+            src.Location = new Point(Location.X + Width, srcY);
+            src.Show();
+
+            len = Math.Abs(value(msb0.Text) - value(lsb0.Text)) + 1;
+            sel_len = Math.Abs(value(msbs.Text) - value(lsbs.Text)) + 1;
+            sel_lsb = Math.Min(value(msbs.Text), value(lsbs.Text));
+
+            src.code.Text += string.Format("module {0}(\r\n", module.Text);
+            src.code.Text += string.Format("\tinput [{0}:{1}] {2},\r\n", msbs.Text, lsbs.Text, names.Text);
+            foreach (inItem p in inputs)
+                src.code.Text += string.Format("\tinput [{0}:{1}] {2},\r\n", p.MostSignificantBit, p.LeastSignificantBit, p.Name);
+            src.code.Text += string.Format("\toutput [{0}:{1}] {2});\r\n\r\n", msb0.Text, lsb0.Text, name0.Text);
+
+            if (comboBox1.Text == "binary tree")
+            {
+                // Stage i picks between pairs of stage i-1 by select bit i; a pair with no upper
+                // half, or no input at all, has zero there.
+                stage = new List<string>();
+                foreach (inItem p in inputs)
+                    stage.Add(align(p, len));
+                if (stage.Count == 0)
+                    stage.Add(string.Format("{0}'b0", len));
+                for (i = 0; i < sel_len; i++)
+                {
+                    next = new List<string>();
+                    for (j = 0; j < stage.Count; j += 2)
+                    {
+                        src.code.Text += string.Format("\twire [{0}:0] _mux_{1}_{2} = {3}[{4}] ? {5} : {6};\r\n", len - 1, i + 1, j / 2,
+                            names.Text, sel_lsb + i, j + 1 < stage.Count ? stage[j + 1] : string.Format("{0}'b0", len), stage[j]);
+                        next.Add(string.Format("_mux_{0}_{1}", i + 1, j / 2));
+                    }
+                    stage = next;
+                }
+                src.code.Text += string.Format("\tassign {0} = {1};\r\n", name0.Text, stage[0]);
+            }
+            else
+            {
+                // The inputs are handed to the function, so that the assign follows each of them.
+                src.code.Text += string.Format("\tfunction [{0}:0] _mux_;\r\n", len - 1);
+                src.code.Text += string.Format("\t\tinput [{0}:0] _sel_;\r\n", sel_len - 1);
+                ports = names.Text;
+                for (i = 0; i < inputs.Count; i++)
+                {
+                    src.code.Text += string.Format("\t\tinput [{0}:0] _in_{1};\r\n", len - 1, i);
+                    ports += ", " + align(inputs[i], len);
+                }
+                src.code.Text += "\t\tcase (_sel_)\r\n";
+                for (i = 0; i < inputs.Count; i++)
+                    src.code.Text += string.Format("\t\t{0}: _mux_ = _in_{1};\r\n", i, i);
+                src.code.Text += string.Format("\t\tdefault: _mux_ = {0}'b0;\r\n", len);
+                src.code.Text += "\t\tendcase\r\n\tendfunction\r\n";
+                src.code.Text += string.Format("\tassign {0} = _mux_({1});\r\n", name0.Text, ports);
+            }
+            src.code.Text += "endmodule\r\n";
+
+            // codes for placement
+            src.code.Text += "/*\tcodes for placement\r\n";
+            src.code.Text += string.Format("\t{0} {0} (.{1}({1})", module.Text, names.Text);
+            foreach (inItem p in inputs)
+                src.code.Text += string.Format(", .{0}({0})", p.Name);
+            src.code.Text += string.Format(", .{0}({0}));\r\n", name0.Text);
+            src.code.Text += string.Format("\twire [{0}:{1}] {2};\r\n", msbs.Text, lsbs.Text, names.Text);
+            foreach (inItem p in inputs)
+                src.code.Text += string.Format("\twire [{0}:{1}] {2};\r\n", p.MostSignificantBit, p.LeastSignificantBit, p.Name);
+            src.code.Text += string.Format("\twire [{0}:{1}] {2};\r\n", msb0.Text, lsb0.Text, name0.Text);
+            src.code.Text += "*/\r\n\r\n";
         }
 
 
@@ -563,6 +731,9 @@ namespace beta_1
             st[0] = words[4];
             st[1] = words[6];
             st[2] = words[8];
+            textBox3.Text = (string)st[0];
+            textBox2.Text = (string)st[1];
+            textBox1.Text = (string)st[2];
         }
 
         private void gets_Click(object sender, EventArgs e)
