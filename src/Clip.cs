@@ -428,6 +428,11 @@ class Clip
 			{
 				outsrc += "\twire " + vect(mou, 0) + " " + ou + " = " + clip1 + ";\r\n";
 			};
+		}
+		else
+		{
+			// Without clipping ou is the plain conversion, wrapping when the value does not fit.
+			outsrc += "\twire " + vect(mou, 0) + " " + ou + " = " + clip1 + ";\r\n";
 		};
 		oversrc = "";
 		if (of != "")

@@ -963,7 +963,8 @@ namespace beta_1
 				if ((j & 1) != 0)
 					code += string.Format("\twire [{0}:0] _work_{1};\r\n", num_length - 1, i);
 				}
-			num_name = string.Format("_num_{0}", k);
+			num_name = "_num_";
+			string last_work = null;
 			// Stages are wired from the lowest set bit upward, and each one takes the next
 			// quotient bits from the top down. ld is the index of the highest quotient bit not yet
 			// assigned. For k = 5, _div_1 drives _q_[4] and _div_4 drives _q_[3:0].
@@ -981,18 +982,14 @@ namespace beta_1
 					code += string.Format(" ._s_(_work_{0}), ._q_(_q_{1}));\r\n", i, v_str(ld, x + 1));
 					ld = x;
 
-					// After the one-bit stage, its remainder is shifted left by one bit with a
-					// zero fill before it feeds the next stage. After any larger stage, its _work_
-					// is passed on as it is.
-					if (i == 1)
-						num_name = string.Format("{{_work_{0}[{1}:0], 1'b0}}", i, num_length - 2);
-					else
-						num_name = string.Format("_work_{0}", i);
+					// After every stage, its remainder is shifted left by one bit with a zero fill
+					// before it feeds the next stage, as between the halves of make_div2p.
+					num_name = string.Format("{{_work_{0}[{1}:0], 1'b0}}", i, num_length - 2);
+					last_work = string.Format("_work_{0}", i);
 					}
 				}
-			// num_name now holds the remainder expression of the last stage, so that expression
-			// becomes the module's _s_.
-			code += string.Format("\tassign _s_ = {0};\r\n", num_name);
+			// The remainder of the last stage, unshifted, becomes the module's _s_.
+			code += string.Format("\tassign _s_ = {0};\r\n", last_work);
 			code += "endmodule\r\n\r\n";
 			return code + code1;
 			}
@@ -1032,6 +1029,128 @@ namespace beta_1
 		private void gen_Click(object sender, EventArgs e)
 			{
 			do_generate();
+			}
+		/// <summary>
+		/// Writes the combinational divider: the magnitudes of the operands go through _div_k,
+		/// k = length_q steps, and the signs are restored on its results, the quotient negated
+		/// when the operand signs differ and the surplus with the dividend's sign. The raw
+		/// quotient _q_sig has length_q bits at point_q and the raw surplus _s_sig length_s bits
+		/// at point_s, one more each for the sign.
+		/// </summary>
+		private void do_generate()
+			{
+			Source src = new Source();
+			sources.Add(src);
+			src.Text = "Generated Code: Divide_Static";
+			src.Location = new Point(Location.X + Width, srcY);
+			src.Show();
+
+			// The clipping and flag boxes have no handlers, so the clips are rebuilt from the
+			// fields here.
+			clip_q = new Clip("_q_sig", signed_qres, signed_qres ? length_q : length_q - 1, point_q,
+				"_ou_q", signed_q, (getnum(msb2.Text) - getnum(lsb2.Text))<0 ? -(getnum(msb2.Text) - getnum(lsb2.Text)) :(getnum(msb2.Text) - getnum(lsb2.Text)), getnum(point2.Text),
+				overflow_q.Text, clipping_q.Checked, false);
+			clip_s = new Clip("_s_sig", signed_sres, signed_sres ? length_s : length_s - 1, point_s,
+				"_ou_s", signed_s, (getnum(msb3.Text) - getnum(lsb3.Text))<0 ? -(getnum(msb3.Text) - getnum(lsb3.Text)) :(getnum(msb3.Text) - getnum(lsb3.Text)),  getnum(point3.Text),
+				overflow_s.Text, clipping_s.Checked, false);
+
+			// The cells need headroom: one spare bit on the partial remainder and the divisor, two
+			// when "restore" lets the remainder go negative.
+			int spare = resButton.Checked ? 2 : 1;
+			int num_length = length_s + spare;
+			int den_length = length_den + spare;
+			int k = length_q;
+			string num_msb = name0.Text + "[" + getnum(msb0.Text) + "]";
+			string den_msb = name1.Text + "[" + getnum(msb1.Text) + "]";
+
+			List<string> ports = new List<string>();
+			ports.Add(string.Format("\tinput [{0}:{1}] {2},\t// {3}, point: {4}", msb0.Text, lsb0.Text, name0.Text, signed_num ? "signed" : "unsigned", point_num));
+			ports.Add(string.Format("\tinput [{0}:{1}] {2},\t// {3}, point: {4}", msb1.Text, lsb1.Text, name1.Text, signed_den ? "signed" : "unsigned", point_den));
+			ports.Add(string.Format("\toutput [{0}:{1}] {2},\t// {3}, point: {4}", msb2.Text, lsb2.Text, name2.Text, signed_q ? "signed" : "unsigned", point2.Text));
+			if (clip_q.Oversrc != "")
+				ports.Add(string.Format("\toutput {0},", overflow_q.Text));
+			ports.Add(string.Format("\toutput [{0}:{1}] {2},\t// {3}, point: {4}", msb3.Text, lsb3.Text, name3.Text, signed_s ? "signed" : "unsigned", point3.Text));
+			if (clip_s.Oversrc != "")
+				ports.Add(string.Format("\toutput {0},", overflow_s.Text));
+			// the last port closes the list
+			string last = ports[ports.Count - 1];
+			int comma = last.IndexOf(',');
+			ports[ports.Count - 1] = last.Substring(0, comma) + ");" + last.Substring(comma + 1);
+
+			src.code.Text += string.Format("module {0}(\r\n", module.Text);
+			src.code.Text += string.Join("\r\n", ports.ToArray()) + "\r\n\r\n";
+
+			// magnitudes of the operands
+			if (signed_num)
+				src.code.Text += string.Format("\twire [{0}:0] _num_ = {1} ? -{2} : {2};\r\n", length_num - 1, num_msb, name0.Text);
+			else
+				src.code.Text += string.Format("\twire [{0}:0] _num_ = {1};\r\n", length_num - 1, name0.Text);
+			if (signed_den)
+				src.code.Text += string.Format("\twire [{0}:0] _den_ = {1} ? -{2} : {2};\r\n", length_den - 1, den_msb, name1.Text);
+			else
+				src.code.Text += string.Format("\twire [{0}:0] _den_ = {1};\r\n", length_den - 1, name1.Text);
+
+			src.code.Text += string.Format("\twire [{0}:0] _q_div;\r\n", k - 1);
+			src.code.Text += string.Format("\twire [{0}:0] _s_div;\r\n", num_length - 1);
+			src.code.Text += string.Format("\t_div_{0} _div_{0} (._num_({{{1}'b0, _num_}}), ._den_({{{2}'b0, _den_}}), ._s_(_s_div), ._q_(_q_div));\r\n",
+				k, num_length - length_num, spare);
+			if (resButton.Checked)
+				{
+				// The cell's quotient bit is the sign of the remainder it was given, so the bits
+				// come one step late: the last one is the sign of the final remainder, and a
+				// negative final remainder is corrected by adding the divisor once.
+				if (k > 1)
+					src.code.Text += string.Format("\twire [{0}:0] _q_ = {{_q_div[{1}:0], ~_s_div[{2}]}};\r\n", k - 1, k - 2, num_length - 1);
+				else
+					src.code.Text += string.Format("\twire _q_ = ~_s_div[{0}];\r\n", num_length - 1);
+				src.code.Text += string.Format("\twire [{0}:0] _s_ = _s_div[{0}] ? _s_div + {{{1}'b0, _den_, {2}'b0}} : _s_div;\r\n",
+					num_length - 1, spare, num_length - den_length);
+				}
+			else
+				{
+				src.code.Text += string.Format("\twire [{0}:0] _q_ = _q_div;\r\n", k - 1);
+				src.code.Text += string.Format("\twire [{0}:0] _s_ = _s_div;\r\n", num_length - 1);
+				}
+
+			// signs restored
+			if (signed_qres)
+				src.code.Text += string.Format("\twire [{0}:0] _q_sig = {1} ? -_q_ : _q_;\r\n", length_q,
+					signed_num && signed_den ? num_msb + " ^ " + den_msb : (signed_num ? num_msb : den_msb));
+			else
+				src.code.Text += string.Format("\twire [{0}:0] _q_sig = _q_;\r\n", length_q - 1);
+			if (signed_sres)
+				src.code.Text += string.Format("\twire [{0}:0] _s_sig = {1} ? -_s_[{2}:0] : _s_[{2}:0];\r\n", length_s, num_msb, length_s - 1);
+			else
+				src.code.Text += string.Format("\twire [{0}:0] _s_sig = _s_[{0}:0];\r\n", length_s - 1);
+
+			src.code.Text += clip_q.OutputSource;
+			src.code.Text += string.Format("\tassign {0} = _ou_q;\r\n", name2.Text);
+			src.code.Text += clip_q.Oversrc;
+			src.code.Text += clip_s.OutputSource;
+			src.code.Text += string.Format("\tassign {0} = _ou_s;\r\n", name3.Text);
+			src.code.Text += clip_s.Oversrc;
+			src.code.Text += "endmodule\r\n\r\n";
+
+			// codes for placement
+			src.code.Text += "/*\tcodes for placement\r\n";
+			src.code.Text += string.Format("\t{0} {0} (.{1}({1}), .{2}({2}), .{3}({3})", module.Text, name0.Text, name1.Text, name2.Text);
+			if (clip_q.Oversrc != "")
+				src.code.Text += string.Format(", .{0}({0})", overflow_q.Text);
+			src.code.Text += string.Format(", .{0}({0})", name3.Text);
+			if (clip_s.Oversrc != "")
+				src.code.Text += string.Format(", .{0}({0})", overflow_s.Text);
+			src.code.Text += ");\r\n";
+			src.code.Text += string.Format("\twire [{0}:{1}] {2};\r\n", msb0.Text, lsb0.Text, name0.Text);
+			src.code.Text += string.Format("\twire [{0}:{1}] {2};\r\n", msb1.Text, lsb1.Text, name1.Text);
+			src.code.Text += string.Format("\twire [{0}:{1}] {2};\r\n", msb2.Text, lsb2.Text, name2.Text);
+			if (clip_q.Oversrc != "")
+				src.code.Text += string.Format("\twire {0};\r\n", overflow_q.Text);
+			src.code.Text += string.Format("\twire [{0}:{1}] {2};\r\n", msb3.Text, lsb3.Text, name3.Text);
+			if (clip_s.Oversrc != "")
+				src.code.Text += string.Format("\twire {0};\r\n", overflow_s.Text);
+			src.code.Text += "*/\r\n\r\n";
+
+			src.code.Text += make_divk(k, num_length, den_length);
 			}
 
 		private void exit_Click(object sender, EventArgs e)

@@ -14,6 +14,7 @@ namespace beta_1
 		private System.Windows.Forms.Button multiply;
 		private System.Windows.Forms.Button multiplex;
 		private System.Windows.Forms.Button shift;
+		private System.Windows.Forms.Button divide_static;
 		private System.Windows.Forms.Button exit;
 
 		public Form1()
@@ -33,6 +34,7 @@ namespace beta_1
 			this.multiply = new System.Windows.Forms.Button();
 			this.multiplex = new System.Windows.Forms.Button();
 			this.shift = new System.Windows.Forms.Button();
+			this.divide_static = new System.Windows.Forms.Button();
 			this.exit = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
@@ -135,13 +137,24 @@ namespace beta_1
 			this.shift.UseVisualStyleBackColor = true;
 			this.shift.Click += new System.EventHandler(this.shift_Click);
 			// 
+			// divide_static
+			// 
+			this.divide_static.Font = new System.Drawing.Font("Courier New", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.divide_static.Location = new System.Drawing.Point(10, 298);
+			this.divide_static.Name = "divide_static";
+			this.divide_static.Size = new System.Drawing.Size(260, 26);
+			this.divide_static.TabIndex = 9;
+			this.divide_static.Text = "divide static";
+			this.divide_static.UseVisualStyleBackColor = true;
+			this.divide_static.Click += new System.EventHandler(this.divide_static_Click);
+			// 
 			// exit
 			// 
 			this.exit.Font = new System.Drawing.Font("Courier New", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.exit.Location = new System.Drawing.Point(10, 298);
+			this.exit.Location = new System.Drawing.Point(10, 330);
 			this.exit.Name = "exit";
 			this.exit.Size = new System.Drawing.Size(260, 26);
-			this.exit.TabIndex = 9;
+			this.exit.TabIndex = 10;
 			this.exit.Text = "close";
 			this.exit.UseVisualStyleBackColor = true;
 			this.exit.Click += new System.EventHandler(this.exit_Click);
@@ -150,7 +163,7 @@ namespace beta_1
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(280, 330);
+			this.ClientSize = new System.Drawing.Size(280, 362);
 			this.Controls.Add(this.addsub);
 			this.Controls.Add(this.conv);
 			this.Controls.Add(this.normalize);
@@ -160,6 +173,7 @@ namespace beta_1
 			this.Controls.Add(this.multiply);
 			this.Controls.Add(this.multiplex);
 			this.Controls.Add(this.shift);
+			this.Controls.Add(this.divide_static);
 			this.Controls.Add(this.exit);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.MaximizeBox = false;
@@ -231,6 +245,12 @@ namespace beta_1
 		{
 			int x = Location.X + Width, y = Location.Y;
 			open(new Shift(x, y), x, y);
+		}
+
+		private void divide_static_Click(object sender, System.EventArgs e)
+		{
+			int x = Location.X + Width, y = Location.Y;
+			open(new Divide_Static(x, y), x, y);
 		}
 
 		private void exit_Click(object sender, System.EventArgs e)

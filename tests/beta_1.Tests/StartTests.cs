@@ -18,6 +18,7 @@ namespace beta_1.Tests
 		[InlineData("multiply", typeof(Multiply))]
 		[InlineData("multiplex", typeof(Multiplex))]
 		[InlineData("shift", typeof(Shift))]
+		[InlineData("divide_static", typeof(Divide_Static))]
 		public void EachButtonOpensItsWindow(string button, System.Type window)
 		{
 			Form form = Open(button);
