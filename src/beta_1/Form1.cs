@@ -186,71 +186,61 @@ namespace beta_1
 		#endregion
 
 		//****************************************************************
-		// show a generator window at the point given to its constructor
-		private void open(System.Windows.Forms.Form form, int x, int y)
+		// show a generator window just right of this one, where its constructor was told it is
+		private void open(System.Windows.Forms.Form form)
 		{
-			form.Location = new System.Drawing.Point(x, y);
+			form.Location = new System.Drawing.Point(Right, Top);
 			form.Show();
 		}
 
 		private void addsub_Click(object sender, System.EventArgs e)
 		{
-			int x = Location.X + Width, y = Location.Y;
-			open(new AddSub(x, y), x, y);
+			open(new AddSub(Right, Top));
 		}
 
 		private void conv_Click(object sender, System.EventArgs e)
 		{
-			int x = Location.X + Width, y = Location.Y;
-			open(new Conv(x, y), x, y);
+			open(new Conv(Right, Top));
 		}
 
 		private void normalize_Click(object sender, System.EventArgs e)
 		{
-			int x = Location.X + Width, y = Location.Y;
-			open(new Decode(x, y, true), x, y);
+			open(new Decode(Right, Top, true));
 		}
 
 		private void encode_Click(object sender, System.EventArgs e)
 		{
-			int x = Location.X + Width, y = Location.Y;
-			open(new Decode(x, y, false), x, y);
+			open(new Decode(Right, Top, false));
 		}
 
 		private void divide_pipe_Click(object sender, System.EventArgs e)
 		{
-			int x = Location.X + Width, y = Location.Y;
-			open(new Divide_Pipe(x, y), x, y);
+			open(new Divide_Pipe(Right, Top));
 		}
 
 		private void mul_Click(object sender, System.EventArgs e)
 		{
-			int x = Location.X + Width, y = Location.Y;
-			open(new Mul(x, y), x, y);
+			open(new Mul(Right, Top));
 		}
 
 		private void multiply_Click(object sender, System.EventArgs e)
 		{
-			int x = Location.X + Width, y = Location.Y;
-			open(new Multiply(x, y), x, y);
+			open(new Multiply(Right, Top));
 		}
 
 		private void multiplex_Click(object sender, System.EventArgs e)
 		{
-			int x = Location.X + Width, y = Location.Y;
-			open(new Multiplex(x, y), x, y);
+			open(new Multiplex(Right, Top));
 		}
 
 		private void shift_Click(object sender, System.EventArgs e)
 		{
-			int x = Location.X + Width, y = Location.Y;
-			open(new Shift(x, y), x, y);
+			open(new Shift(Right, Top));
 		}
 
 		private void divide_static_Click(object sender, System.EventArgs e)
 		{
-			int x = Location.X + Width, y = Location.Y;
-			open(new Divide_Static(x, y), x, y);
+			open(new Divide_Static(Right, Top));
 		}
 
 		private void exit_Click(object sender, System.EventArgs e)
