@@ -935,9 +935,7 @@ namespace beta_1
 			int last_sum_index = 0;
 			int index;
 			int ret_len, len;
-			string texto, textb1;
 			int seek;
-			int rset, roff, rsub;
 
 			Source sr = null;
 			
@@ -1039,8 +1037,6 @@ namespace beta_1
 			len = prod_len+sum_len;
 
 			seek = int.Parse(point1.Text)+int.Parse(point2.Text);
-			// rset is the number of integer bits of the product, including any sign bit.
-			rset = len-seek;
 
 			line = string.Concat(line,string.Format("\twire [{0}:0] _res_ = _sum{1}_{2}[{0}:0];//c\r\n",len-1,last_sum_name_number,last_sum_index));
 
@@ -1074,9 +1070,7 @@ namespace beta_1
 			int last_sum_index = 0;
 			int index;
 			int ret_len, len;
-			string texto,ss,textsmax,textmin;
 			int seek;
-			int rset, rsub;
 
 			Source sr = null;
 
@@ -1198,7 +1192,6 @@ namespace beta_1
 			len = prod_len+sum_len;
 
 			seek = int.Parse(point1.Text)+int.Parse(point2.Text);
-			rset = len-seek;
 
 			line = string.Concat(line,string.Format("\twire [{0}:0] _res_ = _sgn_ ? -_sum{1}_{2} : _sum{1}_{2};//b\r\n",len-1,last_sum_name_number,last_sum_index));
 
