@@ -915,6 +915,19 @@ namespace beta_1
 		}
 
 		/// <summary>
+		/// Assigns the output, and the flag when it is declared, from the product _res_ of len bits
+		/// at point seek, brought to the output's width, point and sign as the other forms do.
+		/// </summary>
+		private string assign_output(bool signed_res, int len, int seek)
+		{
+			Clip clip = new Clip("_res_", clipping.Checked, signed_res, len, seek, signed0.Checked,
+				Math.Abs(int.Parse(msb0.Text)-int.Parse(lsb0.Text))+1, int.Parse(point0.Text));
+			string line = string.Format("\tassign {0} = {1};\r\n",name0.Text,clip.eq_out);
+			if((may_overflow)&&(overflow.Text!="")) line = string.Concat(line,string.Format("\tassign {0} = {1};\r\n",overflow.Text,clip.eq_flag));
+			return line;
+		}
+
+		/// <summary>
 		/// Unsigned multiplier: generates partial products of the longer input per bit of the
 		/// shorter one and reduces them in a binary adder tree.
 		/// </summary>
@@ -1040,11 +1053,7 @@ namespace beta_1
 
 			line = string.Concat(line,string.Format("\twire [{0}:0] _res_ = _sum{1}_{2}[{0}:0];//c\r\n",len-1,last_sum_name_number,last_sum_index));
 
-			// The output is _res_ brought to its width, point and sign, as the other forms do.
-			Clip clip = new Clip("_res_", clipping.Checked, false, len, seek, signed0.Checked,
-				Math.Abs(int.Parse(msb0.Text)-int.Parse(lsb0.Text))+1, int.Parse(point0.Text));
-			line = string.Concat(line,string.Format("\tassign {0} = {1};\r\n",name0.Text,clip.eq_out));
-			if((may_overflow)&&(overflow.Text!="")) line = string.Concat(line,string.Format("\tassign {0} = {1};\r\n",overflow.Text,clip.eq_flag));
+			line = string.Concat(line,assign_output(false,len,seek));
 
 			line = string.Concat(line,string.Format("endmodule\r\n"));
 
@@ -1195,12 +1204,7 @@ namespace beta_1
 
 			line = string.Concat(line,string.Format("\twire [{0}:0] _res_ = _sgn_ ? -_sum{1}_{2} : _sum{1}_{2};//b\r\n",len-1,last_sum_name_number,last_sum_index));
 
-			// The output is the signed _res_ brought to its width, point and sign, as the other
-			// forms do.
-			Clip clip = new Clip("_res_", clipping.Checked, true, len, seek, signed0.Checked,
-				Math.Abs(int.Parse(msb0.Text)-int.Parse(lsb0.Text))+1, int.Parse(point0.Text));
-			line = string.Concat(line,string.Format("\tassign {0} = {1};\r\n",name0.Text,clip.eq_out));
-			if((may_overflow)&&(overflow.Text!="")) line = string.Concat(line,string.Format("\tassign {0} = {1};\r\n",overflow.Text,clip.eq_flag));
+			line = string.Concat(line,assign_output(true,len,seek));
 			line = string.Concat(line,string.Format("endmodule\r\n"));
 			sr.code.Text = string.Concat(sr.code.Text, line);
 		}
