@@ -906,7 +906,8 @@ namespace beta_1
 		private void check_value()
 		{
 			// The rule used here, for each port: integer bits = |msb - lsb| - point - (1 if
-			// signed). |msb - lsb| is the bus width minus one, so with the defaults (out 16:0,
+			// signed and not subtracted, since a subtracted signed term can reach +2^(k-1)).
+			// |msb - lsb| is the bus width minus one, so with the defaults (out 16:0,
 			// inputs 15:0, point 0, unsigned), v = 16 and each input gives 15.
 			int s, n, v;
 
@@ -914,22 +915,22 @@ namespace beta_1
 			v = s - p0 - (s0 ? 1 : 0);
 
 			s = (m1-l1<0) ? -(m1-l1) : m1-l1;
-			n = s - p1 - (s1 ? 1 : 0);
+			n = s - p1 - (s1 && ! o1 ? 1 : 0);
 			s = (m2-l2<0) ? -(m2-l2) : m2-l2;
-			s = s - p2 - (s2 ? 1 : 0);
+			s = s - p2 - (s2 && ! o2 ? 1 : 0);
 			if ( s > n )
 				n = s;
 
 			if ( term_cnt > 2 ) {
 				s = (m3-l3<0) ? -(m3-l3) : m3-l3;
-				s = s - p3 - (s3 ? 1 : 0);
+				s = s - p3 - (s3 && ! o3 ? 1 : 0);
 				if ( s > n )
 					n = s;
 			}
 
 			if ( term_cnt > 3 ) {
 				s = (m4-l4<0) ? -(m4-l4) : m4-l4;
-				s = s - p4 - (s4 ? 1 : 0);
+				s = s - p4 - (s4 && ! o4 ? 1 : 0);
 				if ( s > n )
 					n = s;
 			}
@@ -981,9 +982,9 @@ namespace beta_1
 			int s, n, p;
 
 			s = (m1-l1<0) ? -(m1-l1) : m1-l1;
-			n = s - p1 - (s1 ? 1 : 0);
+			n = s - p1 - (s1 && ! o1 ? 1 : 0);
 			s = (m2-l2<0) ? -(m2-l2) : m2-l2;
-			s = s - p2 - (s2 ? 1 : 0);
+			s = s - p2 - (s2 && ! o2 ? 1 : 0);
 			if ( s > n )
 				n = s;
 			p = p1;
@@ -995,7 +996,7 @@ namespace beta_1
 
 			if ( term_cnt > 2 ) {
 				s = (m3-l3<0) ? -(m3-l3) : m3-l3;
-				s = s - p3 - (s3 ? 1 : 0);
+				s = s - p3 - (s3 && ! o3 ? 1 : 0);
 				if ( s > n )
 					n = s;
 				if ( p3 > p )
@@ -1005,7 +1006,7 @@ namespace beta_1
 
 			if ( term_cnt > 3 ) {
 				s = (m4-l4<0) ? -(m4-l4) : m4-l4;
-				s = s - p4 - (s4 ? 1 : 0);
+				s = s - p4 - (s4 && ! o4 ? 1 : 0);
 				if ( s > n )
 					n = s;
 				if ( p4 > p )
@@ -1062,9 +1063,9 @@ namespace beta_1
 
 			// determine size
 			n = (m1-l1<0) ? -(m1-l1) : m1-l1;
-			n = n - p1 - (s1 ? 1 : 0);
+			n = n - p1 - (s1 && ! o1 ? 1 : 0);
 			m = (m2-l2<0) ? -(m2-l2) : m2-l2;
-			m = m - p2 - (s2 ? 1 : 0);
+			m = m - p2 - (s2 && ! o2 ? 1 : 0);
 			if ( m > n )
 				n = m;
 			p = p1;
@@ -1074,7 +1075,7 @@ namespace beta_1
 
 			if ( term_cnt > 2 ) {
 				m = (m3-l3<0) ? -(m3-l3) : m3-l3;
-				m = m - p3 - (s3 ? 1 : 0);
+				m = m - p3 - (s3 && ! o3 ? 1 : 0);
 				if ( m > n )
 					n = m;
 				if ( p3 > p )
@@ -1084,7 +1085,7 @@ namespace beta_1
 
 			if ( term_cnt > 3 ) {
 				m = (m4-l4<0) ? -(m4-l4) : m4-l4;
-				m = m - p4 - (s4 ? 1 : 0);
+				m = m - p4 - (s4 && ! o4 ? 1 : 0);
 				if ( m > n )
 					n = m;
 				if ( p4 > p )

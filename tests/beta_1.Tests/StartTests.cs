@@ -44,6 +44,17 @@ namespace beta_1.Tests
 				addsub u(.in1(a), .in2(b), .out(o), .overflow(f));
 				initial begin a = 3; b = 5; #1 $display(""%0d %0d"", o, f); end");
 			Assert.Equal(new[] { "-2 0" }, r);
+
+			// -in1 - in2, signed [3:0], fit: -(-8) - (-8) is +16
+			f = Open("addsub");
+			Check(f, "signed1", true); Check(f, "signed2", true); Set(f, "msb1", "3"); Set(f, "msb2", "3");
+			Find<ComboBox>(f, "pm1").SelectedIndex = 1; Find<ComboBox>(f, "pm2").SelectedIndex = 1;
+			Click(f, "fit");
+			code = Generate(f);
+			r = Simulate(code, @"reg signed [3:0] a, b;
+				addsub u(.in1(a), .in2(b), .out());
+				initial begin a = -8; b = -8; #1 $display(""%0d"", $signed(u.out)); a = 3; b = -5; #1 $display(""%0d"", $signed(u.out)); end");
+			Assert.Equal(new[] { "16", "2" }, r);
 		}
 
 		[Fact]
