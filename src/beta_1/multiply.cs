@@ -727,9 +727,11 @@ namespace beta_1
 				clipping.Enabled = false;
 				overflow.Enabled = false;
 
-				// Both constant: the product is folded at generation time and its magnitude is
-				// written with an explicit minus sign when negative.
+				// Both constant: the product is folded at generation time at the output's point
+				// b0 (a negative point drops the low bits), and its magnitude is written with an
+				// explicit minus sign when negative.
 				mul_w = c1*c2;
+				mul_w = b0 >= 0 ? mul_w << b0 : mul_w >> -b0;
 				bool mw_sig;
 				if(mul_w<0) mw_sig = true;
 				else mw_sig = false;

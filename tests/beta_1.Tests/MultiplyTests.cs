@@ -48,6 +48,9 @@ namespace beta_1.Tests
 			Sweep("in1", 3, true, "in2", 2, false, 7, true, true);	// signed x unsigned
 			Sweep("5", 3, false, "in2", 2, false, 5, false, true);	// constant x port
 			Sweep("3", 3, false, "-5", 3, false, 7, true, false);	// constant x constant
+			Form f = Open("multiply");	// constant x constant at the output's point 2: 15.0 is 60
+			Set(f, "name1", "3"); Set(f, "name2", "5"); Set(f, "msb0", "7"); Check(f, "signed0", true); Set(f, "point0", "2");
+			Assert.Equal(new[] { "60" }, Simulate(Generate(f), @"wire signed [7:0] o; mul u(.out(o)); initial #1 $display(""%0d"", o);"));
 		}
 
 		[Fact]
