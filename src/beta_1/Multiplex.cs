@@ -507,10 +507,14 @@ namespace beta_1
             in_cnt.Text = inputs.Count.ToString();
         }
 
-        // the line of msg that holds the caret
+        // the index of the caret's input: the named lines above the caret, those make_inputs keeps
         int caret_row()
         {
-            return msg.Text.Substring(0, msg.SelectionStart).Split('\n').Length - 1;
+            string[] above = msg.Text.Substring(0, msg.SelectionStart).Split('\n');
+            int row = 0;
+            for (int i = 0; i < above.Length - 1; i++)
+                if (above[i].Split(new char[] { '[', ':', ']' })[0].Trim() != "") row++;
+            return row;
         }
 
         private void ins_Click(object sender, EventArgs e)
@@ -536,6 +540,7 @@ namespace beta_1
         {
             int n = 1;
             make_inputs();
+            in_cnt.Text = inputs.Count.ToString();
             foreach (inItem p in inputs)
                 n = Math.Max(n, p.length());
             msb0.Text = (n - 1).ToString();

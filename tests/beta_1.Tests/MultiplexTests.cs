@@ -47,6 +47,11 @@ namespace beta_1.Tests
 			Assert.Equal("in1 [15:0]\r\nb [7:0]\r\nin3 [15:0]\r\n", msg.Text);
 			Assert.Equal("3", Find<TextBox>(f, "in_cnt").Text);
 
+			Set(f, "msg", "a [3:0]\r\n\r\nb [7:0]\r\nc [1:0]\r\n");	// a line with no name
+			msg.SelectionStart = msg.GetFirstCharIndexFromLine(2);
+			Click(f, "del");
+			Assert.Equal("a [3:0]\r\nc [1:0]\r\n", msg.Text);
+
 			Set(f, "msg", "a [3:0]\r\nb [7:0]\r\nc [1:0]\r\n");
 			Find<RadioButton>(f, "radioButton1").Checked = true;	// left
 			Assert.Equal(new[] { "d0", "b7", "80", "00" }, Simulate(Generate(f), Bench));
