@@ -486,10 +486,15 @@ namespace beta_1
             inputs.Clear();
             foreach (string line in msg.Lines)
             {
-                string[] part = line.Split(new char[] { '[', ':', ']' });
+                string[] part = split(line);
                 if (part[0].Trim() == "") continue;
                 inputs.Add(new inItem(part[0].Trim(), part.Length > 1 ? part[1].Trim() : "", part.Length > 2 ? part[2].Trim() : ""));
             }
+        }
+        // a line of msg as name, msb and lsb
+        static string[] split(string line)
+        {
+            return line.Split(new char[] { '[', ':', ']' });
         }
         void remove_inItems(int index)
         {
@@ -513,7 +518,7 @@ namespace beta_1
             string[] above = msg.Text.Substring(0, msg.SelectionStart).Split('\n');
             int row = 0;
             for (int i = 0; i < above.Length - 1; i++)
-                if (above[i].Split(new char[] { '[', ':', ']' })[0].Trim() != "") row++;
+                if (split(above[i])[0].Trim() != "") row++;
             return row;
         }
 
