@@ -46,7 +46,7 @@ namespace msclr.interop
 
 		/// <summary>
 		/// Disposes each IDisposable entry in the list; the entries are not removed, so a second
-		/// call disposes them again.
+		/// call disposes them again, and each entry then finds its handle already cleared.
 		/// </summary>
 		private void DestroyContext()
 		{
@@ -103,10 +103,11 @@ namespace msclr.interop
 
 		private void FreeString()
 		{
-			// A zero handle means nothing was allocated, so nothing is freed.
+			// A zero handle means nothing was allocated or it was freed already, so nothing is freed.
 			if (_ip != IntPtr.Zero)
 			{
 				Marshal.FreeHGlobal(_ip);
+				_ip = IntPtr.Zero;
 			}
 		}
 
@@ -148,6 +149,7 @@ namespace msclr.interop
 			if (_ptr != null)
 			{
 				Module1.FreeMemory(_ptr);
+				_ptr = null;
 			}
 		}
 
