@@ -67,9 +67,12 @@ class Clip
 		{
 			bool over = ldif < 0;
 			if (over)
-				eq_of = String.Format("|str_out[{0}:{1}]", l_ou - 1, l_ou + ldif);
+				eq_of = String.Format("|_out_{0}[{1}:{2}]", id, l_in - 1, l_in + ldif);
 			if (!v_in || over || fs)
+			{
 				codes += String.Format("\twire {0} _out_{1} = {2};\r\n", vect(l_in - 1, 0), id, eq_in);
+				k = "_out_" + id;
+			}
 
 			// sign encodes the width change as -3, 0 or 3 and the point shift as -1, 0 or 1. For
 			// example, a wider output (ldif > 0) with more fraction bits (p > 0) gives 4.
@@ -89,10 +92,10 @@ class Clip
 				// by eq_of, are not all zero.
 				case -4:
 				case -3:
-					eq_ou = String.Format("{0} ? {1}'b1 : {2}{3}", eq_of, l_ou, k, vect(end, lsb));
+					eq_ou = String.Format("{0} ? {{{1}{{1'b1}}}} : {2}{3}", eq_of, l_ou, k, vect(end, lsb));
 					break;
 				case -2:
-					eq_ou = String.Format("{0} ? {1}'b1 : {{{2}{3}, {4}'b0}}", eq_of, l_ou, k, vect(end, lsb), p);
+					eq_ou = String.Format("{0} ? {{{1}{{1'b1}}}} : {{{2}{3}, {4}'b0}}", eq_of, l_ou, k, vect(end, lsb), p);
 					break;
 				case -1:
 					eq_ou = String.Format("{0}{1}", k, vect(end, lsb));
@@ -513,9 +516,9 @@ class Clip
 				msbi = name_in + "[" + (length_in - 1) + "]";
 				if (eq < -1)
 					msbo = "(~" + name_in + "[" + (length_in - 1) + "] & (|"
-						 + name_in + vect(length_in - 2, length_in + len_dif - 1) + "))";
+						 + name_in + vect(length_in - 2, length_in + len_dif) + "))";
 				else msbo = "";
-				if (len_dif < -1) eq_flag = msbi + " | " + msbo;
+				if (eq < -1) eq_flag = msbi + " | " + msbo;
 				else eq_flag = msbi;
 				break;
 			case 3:
