@@ -303,7 +303,7 @@ namespace beta_1
 			// Braces are doubled inside the interpolated string, so this emits a replication such
 			// as {{5{x[0]}}, x[7: in the generated text.
 			text5 = ((num2 > 0) ? $"{{{{{num2}{{{text4}}}}}, {nin}[{mou}:" : $"{{{nin}[{mou - num}:");
-			text5 = ((num <= 0) ? (text5 + $"{-num}]}}") : (text5 + $"0], {{{num}{{1’b0}}}}}}"));
+			text5 = ((num <= 0) ? (text5 + $"{-num}]}}") : (text5 + $"0], {{{num}{{1'b0}}}}}}"));
 			// Overflow is possible only when more integer bits are dropped than kept, i.e. min -
 			// pin exceeds mou - pou; otherwise the plain shifted slice is emitted.
 			bool flag = min - pin > mou - pou;
@@ -313,8 +313,8 @@ namespace beta_1
 			// Negative overflow: sign bit set but not all dropped high bits set; the result clamps
 			// to the most negative value.
 			text2 = $"{nin}[{min}] & ~&{nin}[{min}:{mou - num}]";
-			arg = $"{{1’b0, {{{mou}{{1’b1}}}}}}";
-			arg2 = $"{{1’b1, {{{mou}{{1’b0}}}}}}";
+			arg = $"{{1'b0, {{{mou}{{1'b1}}}}}}";
+			arg2 = $"{{1'b1, {{{mou}{{1'b0}}}}}}";
 			if (flag)
 			{
 				result = $"\t\t{text3} ? {arg} : (\r\n" + $"\t\t{text2} ? {arg2} : \r\n" + $"\t\t{text5});\r\n";
@@ -340,7 +340,7 @@ namespace beta_1
 			string text4 = "1'b0";
 			string text5;
 			text5 = ((num2 > 0) ? $"{{{{{num2}{{{text4}}}}}, {nin}[{mou}:" : $"{{{nin}[{mou - num}:");
-			text5 = ((num <= 0) ? (text5 + $"{-num}]}}") : (text5 + $"0], {{{num}{{1’b0}}}}}}"));
+			text5 = ((num <= 0) ? (text5 + $"{-num}]}}") : (text5 + $"0], {{{num}{{1'b0}}}}}}"));
 			bool flag = min - pin > mou - pou;
 			text3 = $"~{nin}[{min}] & |{nin}[{min}:{mou + 1 - num}]";
 			// Any negative input is treated as underflow, so this test is emitted even when no
@@ -348,8 +348,8 @@ namespace beta_1
 			text2 = $"{nin}[{min}]";
 			// Unsigned saturation uses all mou + 1 bits, so there is no sign bit in the clamped
 			// values.
-			arg = $"{{{mou + 1}{{1’b1}}}}";
-			arg2 = $"{{{mou + 1}{{1’b0}}}}";
+			arg = $"{{{mou + 1}{{1'b1}}}}";
+			arg2 = $"{{{mou + 1}{{1'b0}}}}";
 			if (flag)
 			{
 				result = $"\t\t{text3} ? {arg} : (\r\n" + $"\t\t{text2} ? {arg2} : \r\n" + $"\t\t{text5});\r\n";
@@ -379,12 +379,12 @@ namespace beta_1
 				string text5 = num2.ToString();
 				arg = $"{{{{{text5}{{{text4}}}}}, {nin}[{mou}:";
 			}
-			arg = ((num <= 0) ? (arg + $"{-num}]}}") : (arg + $"0], {{{num}{{1’b0}}}}}}"));
+			arg = ((num <= 0) ? (arg + $"{-num}]}}") : (arg + $"0], {{{num}{{1'b0}}}}}}"));
 			// Uses >= rather than >, unlike the other cases, so an unsigned input with equal
 			// integer range still gets the saturation test that keeps the output sign bit clear.
 			bool flag = min - pin >= mou - pou;
 			text2 = $"|{nin}[{min}:{mou - num}]";
-			text3 = $"{{1’b0, {{{mou}{{1’b1}}}}}}";
+			text3 = $"{{1'b0, {{{mou}{{1'b1}}}}}}";
 			if (flag)
 			{
 				result = $"\t\t{text2} ? {text3} : \r\n" + $"\t\t{arg};\r\n";
@@ -414,10 +414,10 @@ namespace beta_1
 				string text5 = num2.ToString();
 				arg = $"{{{{{text5}{{{text4}}}}}, {nin}[{mou}:";
 			}
-			arg = ((num <= 0) ? (arg + $"{-num}]}}") : (arg + $"0], {{{num}{{1’b0}}}}}}"));
+			arg = ((num <= 0) ? (arg + $"{-num}]}}") : (arg + $"0], {{{num}{{1'b0}}}}}}"));
 			bool flag = min - pin > mou - pou;
 			text2 = $"|{nin}[{min}:{mou + 1 - num}]";
-			text3 = $"{{{mou + 1}{{1’b1}}}}";
+			text3 = $"{{{mou + 1}{{1'b1}}}}";
 			if (flag)
 			{
 				result = $"\t\t{text2} ? {text3} : (\r\n" + $"\t\t{arg});\r\n";
