@@ -413,29 +413,29 @@ class Clip
 			{
 				if (clip3 != "")
 				{
-					outsrc += "\twire " + vect(mou, 0) + " " + ou + " = " + clip2
+					outsrc += "\twire [" + mou + ":0] " + ou + " = " + clip2
 							 + " ? " + maxou + " :\r\n\t\t(" + clip3 + " ? " + minou + " : " + clip1 + ");\r\n";
 				}
 				else
 				{
-					outsrc += "\twire " + vect(mou, 0) + " " + ou + " = " + clip2
+					outsrc += "\twire [" + mou + ":0] " + ou + " = " + clip2
 							 + " ? " + maxou + " : " + clip1 + ";\r\n";
 				};
 			}
 			else if (clip3 != "")
 			{
-				outsrc += "\twire " + vect(mou, 0) + " " + ou + " = " + clip3
+				outsrc += "\twire [" + mou + ":0] " + ou + " = " + clip3
 						 + " ? " + minou + " : " + clip1 + ";\r\n";
 			}
 			else
 			{
-				outsrc += "\twire " + vect(mou, 0) + " " + ou + " = " + clip1 + ";\r\n";
+				outsrc += "\twire [" + mou + ":0] " + ou + " = " + clip1 + ";\r\n";
 			};
 		}
 		else
 		{
 			// Without clipping ou is the plain conversion, wrapping when the value does not fit.
-			outsrc += "\twire " + vect(mou, 0) + " " + ou + " = " + clip1 + ";\r\n";
+			outsrc += "\twire [" + mou + ":0] " + ou + " = " + clip1 + ";\r\n";
 		};
 		oversrc = "";
 		if (of != "")

@@ -1227,9 +1227,10 @@ get0.Enabled = true;
 			string temp = null;
 			words = null;
 			// The selected line is split on single spaces. The name is expected at word 4, the msb
-			// at word 6 and the lsb at word 8. A line with fewer words throws. Lines starting with
-			// "module" are ignored.
+			// at word 6 and the lsb at word 8. A line with fewer words throws. With no line
+			// selected, or a line starting with "module", nothing is read.
 			temp = extract.selected_line;
+			if (temp == null) return;
 			words = temp.Split(new char[] { ' ' });
 			if (words[0] == "module") {}
 			else
@@ -1246,6 +1247,7 @@ get0.Enabled = true;
 			string temp = null;
 			words = null;
 			temp =extract.selected_line;
+			if (temp == null) return;
 			words = temp.Split(new char[] { ' ' });
 			if (words[0] == "module") {}
 		else
@@ -1263,6 +1265,7 @@ get0.Enabled = true;
 			string temp = null;
 			words = null;
 			temp = extract.selected_line;
+			if (temp == null) return;
 			words = temp.Split(new char[] { ' ' });
 			if (words[0] == "module") {}
 			else
@@ -1280,6 +1283,7 @@ get0.Enabled = true;
 			string temp = null;
 			words = null;
 			temp = extract.selected_line;
+			if (temp == null) return;
 			words = temp.Split(new char[] { ' ' });
 			if (words[0] == "module") {}
 			else

@@ -69,6 +69,24 @@ namespace beta_1.Tests
 		}
 
 		[Fact]
+		public void OneBitDivisorGivesOneBitSurplus()
+		{
+			Form f = Open("divide_static");
+			Set(f, "msb1", "0");
+			Click(f, "button2");
+			Sweep(f);
+		}
+
+		[Fact]
+		public void GetWithNoLineSelectedKeepsTheRow()
+		{
+			Form f = Open("divide_static");
+			Click(f, "file");
+			Click(f, "get0");
+			Assert.Equal("num", Find<TextBox>(f, "name0").Text);
+		}
+
+		[Fact]
 		public void UnclippedQuotientWrapsAndFlags()
 		{
 			Form f = Open("divide_static");
