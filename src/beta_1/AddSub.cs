@@ -1102,22 +1102,21 @@ namespace beta_1
 
 			t = p;
 			
-			// Unlike getnum, int.Parse throws on text that is not a number, so generate fails if
-			// any visible msb or lsb field holds such text.
-			psize = ( int.Parse(msb1.Text) - int.Parse(lsb1.Text) < 0 )
-				? -( int.Parse(msb1.Text) - int.Parse(lsb1.Text) )
-				: int.Parse(msb1.Text) - int.Parse(lsb1.Text);
-			ssize = ( int.Parse(msb2.Text) - int.Parse(lsb2.Text) < 0 )
-				? -( int.Parse(msb2.Text) - int.Parse(lsb2.Text) )
-				: int.Parse(msb2.Text) - int.Parse(lsb2.Text);
+			// As everywhere else, getnum reads a field that is not a number as 0.
+			psize = ( this.getnum(msb1.Text) - this.getnum(lsb1.Text) < 0 )
+				? -( this.getnum(msb1.Text) - this.getnum(lsb1.Text) )
+				: this.getnum(msb1.Text) - this.getnum(lsb1.Text);
+			ssize = ( this.getnum(msb2.Text) - this.getnum(lsb2.Text) < 0 )
+				? -( this.getnum(msb2.Text) - this.getnum(lsb2.Text) )
+				: this.getnum(msb2.Text) - this.getnum(lsb2.Text);
 			if ( term_cnt > 2 )
-				size3 = ( int.Parse(msb3.Text) - int.Parse(lsb3.Text) < 0 )
-					? -( int.Parse(msb3.Text) - int.Parse(lsb3.Text) )
-					: int.Parse(msb3.Text) - int.Parse(lsb3.Text);
+				size3 = ( this.getnum(msb3.Text) - this.getnum(lsb3.Text) < 0 )
+					? -( this.getnum(msb3.Text) - this.getnum(lsb3.Text) )
+					: this.getnum(msb3.Text) - this.getnum(lsb3.Text);
 			if ( term_cnt > 3 )
-				size4 = ( int.Parse(msb4.Text) - int.Parse(lsb4.Text) < 0 )
-					? -( int.Parse(msb4.Text) - int.Parse(lsb4.Text) )
-					: int.Parse(msb4.Text) - int.Parse(lsb4.Text);
+				size4 = ( this.getnum(msb4.Text) - this.getnum(lsb4.Text) < 0 )
+					? -( this.getnum(msb4.Text) - this.getnum(lsb4.Text) )
+					: this.getnum(msb4.Text) - this.getnum(lsb4.Text);
 
 			// _res_ is declared [m:0], so its width is m + 1. The output width is passed the same
 			// way, as |msb0 - lsb0| + 1.

@@ -44,6 +44,8 @@ namespace beta_1.Tests
 				addsub u(.in1(a), .in2(b), .out(o), .overflow(f));
 				initial begin a = 3; b = 5; #1 $display(""%0d %0d"", o, f); end");
 			Assert.Equal(new[] { "-2 0" }, r);
+			Set(f, "lsb2", "");
+			Assert.Contains("module addsub", Generate(f));
 
 			// -in1 - in2, signed [3:0], fit: -(-8) - (-8) is +16
 			f = Open("addsub");
