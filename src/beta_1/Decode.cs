@@ -772,9 +772,8 @@ namespace beta_1
         int pow_2;
         int msb;
 
-        // This uses int.Parse directly, so a non-numeric msb or lsb field throws here instead of
-        // becoming 0 as it does in getnum.
-        width = Math.Abs(int.Parse(this.msb1.Text) - int.Parse(this.lsb1.Text)) + 1;
+        // A non-numeric msb or lsb field reads as 0 through getnum.
+        width = Math.Abs(getnum(this.msb1.Text) - getnum(this.lsb1.Text)) + 1;
 
         for (pow_2 = 1 , power = 0; pow_2 < width; pow_2 = pow_2 * 2)
         {

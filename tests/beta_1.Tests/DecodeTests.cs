@@ -28,6 +28,9 @@ namespace beta_1.Tests
 				initial begin i = 10'h200; #1 $display(""%0d"", p); i = 10'h001; #1 $display(""%0d"", p);
 				i = 10'h02f; #1 $display(""%0d"", p); end");
 			Assert.Equal(new[] { "0", "9", "4" }, r);
+
+			Set(f, "msb1", ""); Click(f, "fit2");
+			Assert.Equal("0", Find<TextBox>(f, "msb2").Text);
 		}
 
 		[Fact]
