@@ -613,9 +613,9 @@ namespace beta_1
             // An input with lsb 0 can be used by its own name. Otherwise it is re-based into a
             // local "_in_" wire whose lsb is 0.
             if (this.getnum(this.lsb1.Text) == 0) insrc = this.name1.Text;
-            length_i = getnum(msb1.Text) - getnum(lsb1.Text) + 1;
+            length_i = getnum(msb1.Text) - getnum(lsb1.Text) < 0 ? getnum(lsb1.Text) - getnum(msb1.Text) + 1 : getnum(msb1.Text) - getnum(lsb1.Text) + 1;
             point_i = getnum(this.point1.Text) - getnum(in2_const.Text);
-            length_o = getnum(msb0.Text) - getnum(lsb0.Text) + 1;
+            length_o = getnum(msb0.Text) - getnum(lsb0.Text) < 0 ? getnum(lsb0.Text) - getnum(msb0.Text) + 1 : getnum(msb0.Text) - getnum(lsb0.Text) + 1;
             point_o = getnum(this.point0.Text);
             clip = new Clip(insrc, clipping.Checked, signed1.Checked, length_i, point_i, signed0.Checked, length_o, point_o);
 

@@ -34,6 +34,15 @@ namespace beta_1.Tests
 		public void ConstantShiftMovesThePoint()
 		{
 			Sweep("radioButton1", 2, false, 3, 0, 5, 0, (a, b) => 4);
+
+			// in1 declared [0:3]: 7 * 4 saturates to 7 in signed [3:0]
+			Form f = Open("shift");
+			Find<NumericUpDown>(f, "in2_const").Value = 2;
+			Check(f, "signed1", true); Set(f, "msb1", "0"); Set(f, "lsb1", "3");
+			Check(f, "signed0", true); Set(f, "msb0", "3"); Check(f, "clipping", true);
+			Assert.Equal(new[] { "7" }, Simulate(Generate(f), @"reg [0:3] a; wire signed [3:0] o;
+				shift u(.in1(a), .out(o));
+				initial begin a = 4'b0111; #1 $display(""%0d"", o); end"));
 		}
 
 		[Fact]
