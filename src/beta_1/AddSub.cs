@@ -1369,6 +1369,7 @@ namespace beta_1
 				p3 = this.getnum(point3.Text);
 				o3 = ( pm3.Text.IndexOf('+') >= 0 ) ? false : true;
 			}
+			check_value();
 		}
 
 

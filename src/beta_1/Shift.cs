@@ -1173,13 +1173,14 @@ namespace beta_1
                     tmp_shift_width = tmp_shift_const;
                 shift_width = tmp_shift_width;
                 int tmp_shift_max = 1;
-                // tmp_shift_max = 2^width. Signed mode splits it into a right reach of 2^(w-1) and
-                // a left reach of 2^(w-1) - 1, matching two's complement.
+                // tmp_shift_max = 2^width, so a width-bit amount reaches 2^width - 1. Signed mode
+                // splits it into a right reach of 2^(w-1) and a left reach of 2^(w-1) - 1, matching
+                // two's complement.
                 for (int i = 0; i < shift_width; i++)
                 {
                     tmp_shift_max = tmp_shift_max + tmp_shift_max;
                 }
-                shift_max = tmp_shift_max;
+                shift_max = tmp_shift_max - 1;
                 if (shift_signed)
                 {
                     shift_max_right = tmp_shift_max / 2;
