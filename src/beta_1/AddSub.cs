@@ -123,7 +123,7 @@ namespace beta_1
 
 		//****************************************************************
 		// make sure that all sub-windows are closed when closed
-		private void wa()
+		private void clean_up()
 		{
 			// Closing the child windows here keeps them from outliving this form.
 			if ( components != null )
@@ -161,7 +161,7 @@ namespace beta_1
 			{
 				// base.Dispose runs even if closing a child window throws.
 				try {
-					wa();
+					clean_up();
 				} finally {
 					base.Dispose( disposing );
 				}

@@ -34,7 +34,7 @@ namespace beta_1
 		/// Closes every window this form opened, along with the designer components; called from
 		/// Dispose when disposing is true.
 		/// </summary>
-		private void wi ()
+		private void clean_up ()
 		{
 			if (components != null)
 			{
@@ -806,7 +806,7 @@ namespace beta_1
 			if (disposing)
 			{
 				try {
-					wi ();
+					clean_up ();
 				} finally {
 					base.Dispose (true);
 				}

@@ -68,13 +68,10 @@ namespace beta_1
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
-        private void wk() {
-        System.IDisposable selfIface;
+        private void clean_up() {
             if( components != null ){
-                selfIface = components;
-                if( selfIface != null ){
-                    selfIface.Dispose();
-            }}
+                components.Dispose();
+            }
             foreach( Source src in sources ){
                src.Close();
             }
@@ -799,14 +796,14 @@ namespace beta_1
     }
 
     /// <summary>
-    /// When disposing, wk releases the components and closes the generated and extract windows
-    /// before the base form is disposed.
+    /// When disposing, clean_up releases the components and closes the generated and extract
+    /// windows before the base form is disposed.
     /// </summary>
     protected override void Dispose( bool disposing )
         {
             if(disposing){
                 try{
-                        wk();
+                        clean_up();
                 }
                 finally {
                     base.Dispose( true );

@@ -199,7 +199,7 @@ namespace beta_1
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
-		private void wp()
+		private void clean_up()
 		{
 			if (components != null) 
 			{
@@ -217,7 +217,7 @@ namespace beta_1
 			{
 				try
 				{
-					wp();
+					clean_up();
 				}
 				finally
 				{

@@ -113,7 +113,7 @@ namespace beta_1
 		/// Closes every generated-code window and the extract window this form opened, so none
 		/// outlives it.
 		/// </summary>
-		private void wm()
+		private void clean_up()
 		{
 			if (this.components != null)
 			{
@@ -963,7 +963,7 @@ namespace beta_1
 			{
 				try
 				{
-					this.wm();
+					this.clean_up();
 					return;
 				}
 				finally

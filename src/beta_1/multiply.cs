@@ -131,7 +131,7 @@ namespace beta_1
 		}
 
 		// additional functions
-		private void wr() 
+		private void clean_up() 
 		{
 			// Disposes the designer components container, which can be null.
 			if(components != null)
@@ -148,7 +148,7 @@ namespace beta_1
 			{
 				try
 				{
-					wr();
+					clean_up();
 				}
 				finally
 				{
