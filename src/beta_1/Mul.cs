@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace beta_1
@@ -119,13 +118,9 @@ namespace beta_1
 			{
 				this.components.Dispose();
 			}
-			using (List<Source>.Enumerator enumerator = this.sources.GetEnumerator())
+			foreach (Source source in this.sources)
 			{
-				while (enumerator.MoveNext())
-				{
-					Source current = enumerator.Current;
-					current.Close();
-				}
+				source.Close();
 			}
 			if (this.extracted != null)
 			{
@@ -473,37 +468,31 @@ namespace beta_1
 
 		private void ovf_test()
 		{
-			int num;
 			// Bit lengths use the absolute span, so [0:5] and [5:0] both give 6 bits.
 			if (this.msb_out - this.lsb_out >= 0)
 			{
-				num = this.msb_out - this.lsb_out;
+				this.len_out = this.msb_out - this.lsb_out + 1;
 			}
 			else
 			{
-				num = -(this.msb_out - this.lsb_out);
+				this.len_out = -(this.msb_out - this.lsb_out) + 1;
 			}
-			this.len_out = num + 1;
-			int num2;
 			if (this.msb_in1 - this.lsb_in1 >= 0)
 			{
-				num2 = this.msb_in1 - this.lsb_in1;
+				this.len_in1 = this.msb_in1 - this.lsb_in1 + 1;
 			}
 			else
 			{
-				num2 = -(this.msb_in1 - this.lsb_in1);
+				this.len_in1 = -(this.msb_in1 - this.lsb_in1) + 1;
 			}
-			this.len_in1 = num2 + 1;
-			int num3;
 			if (this.msb_in2 - this.lsb_in2 >= 0)
 			{
-				num3 = this.msb_in2 - this.lsb_in2;
+				this.len_in2 = this.msb_in2 - this.lsb_in2 + 1;
 			}
 			else
 			{
-				num3 = -(this.msb_in2 - this.lsb_in2);
+				this.len_in2 = -(this.msb_in2 - this.lsb_in2) + 1;
 			}
-			this.len_in2 = num3 + 1;
 			this.str_x = this.name1.Text;
 			this.str_y = this.name2.Text;
 			this.len_x = this.len_in1;
@@ -548,16 +537,14 @@ namespace beta_1
 			}
 			// Fractional bits add under multiplication. The result is signed if either input is.
 			this.point_res = this.point_in1 + this.point_in2;
-			bool flag;
 			if (!this.sd_in1 && !this.sd_in2)
 			{
-				flag = false;
+				this.sd_res = false;
 			}
 			else
 			{
-				flag = true;
+				this.sd_res = true;
 			}
-			this.sd_res = flag;
 			// After width_y stages the whole tree has reduced to _sum_{width_y}_0, the final sum.
 			string tname = string.Format("_sum_{0}_0", this.width_y);
 			this.clip = new Clip(tname, this.clipping.Checked, this.sd_res, this.len_res, this.point_res, this.sd_out, this.len_out, this.point_out);
@@ -586,7 +573,7 @@ namespace beta_1
 			source.Show();
 			// The overflow port is emitted only when overflow is possible and a port name was
 			// given. It decides which line closes the port list.
-			bool flag = this.clip.eq_flag != "" && this.overflow.Text != "";
+			bool need_flag = this.clip.eq_flag != "" && this.overflow.Text != "";
 			source.code.Text += string.Format("module {0}(\r\n", this.module.Text);
 			source.code.Text += string.Format("\tinput [{0}:{1}] {2},", this.msb_in1, this.lsb_in1, this.name1.Text);
 			if (this.sd_in1)
@@ -608,7 +595,7 @@ namespace beta_1
 				source.code.Text += "\t// unsigned, ";
 			}
 			source.code.Text += string.Format("point: {0}\r\n", this.point_in2);
-			if (flag)
+			if (need_flag)
 			{
 				source.code.Text += string.Format("\toutput [{0}:{1}] {2},", this.msb_out, this.lsb_out, this.name0.Text);
 			}
@@ -625,7 +612,7 @@ namespace beta_1
 				source.code.Text += "\t// unsigned, ";
 			}
 			source.code.Text += string.Format("point: {0}\r\n", this.point_out);
-			if (flag)
+			if (need_flag)
 			{
 				source.code.Text += string.Format("\toutput {0});\r\n", this.overflow.Text);
 			}
@@ -639,18 +626,18 @@ namespace beta_1
 			{
 				source.code.Text += string.Format("\twire [{0}:0] _in_x = {{1'b0, {1}}};\r\n", this.len_x - 1, this.str_x);
 			}
-			string text = this.str_y;
+			string in_y = this.str_y;
 			// A y with a nonzero lsb is copied into a zero-based wire, so the term loop below can
 			// index its bits from 0.
 			if (this.lsb_y != 0)
 			{
-				text = "_in_y";
+				in_y = "_in_y";
 				source.code.Text += string.Format("\twire [{0}:0] _in_y = {1};\r\n", this.len_y - 1, this.str_y);
 			}
 			source.code.Text += "\t// make terms\r\n";
 			for (int i = 0; i < this.len_y; i++)
 			{
-				source.code.Text += string.Format("\twire [{0}:0] _sum_0_{1} = {2}[{1}] ?\r\n", this.len_x - 1, i, text);
+				source.code.Text += string.Format("\twire [{0}:0] _sum_0_{1} = {2}[{1}] ?\r\n", this.len_x - 1, i, in_y);
 				// In two's complement the top bit of a signed y has negative weight, so its
 				// partial product is -x instead of x.
 				if (this.sd_y && i == this.len_y - 1)
@@ -662,62 +649,63 @@ namespace beta_1
 					source.code.Text += string.Format("\t\t_in_x : {0}'b0;\r\n", this.len_x);
 				}
 			}
-			int num = 0;
-			int num2 = 1;
+			int stage = 0;
+			int span = 1;
 			// msb of the sums that enter the stage, after any cut of the stage before
 			int msb_prev = this.len_x - 1;
-			// Stage num adds neighbouring sums that are num2 terms apart. num2 doubles on each
+			// Each stage adds neighbouring sums that are span terms apart. span doubles on each
 			// pass until it passes len_yy.
-			while (num2 <= this.len_yy)
+			while (span <= this.len_yy)
 			{
-				int num3 = num2 + num2;
-				int num4 = num3 - 1;
-				int num5 = num2 - 1;
-				// num6 is the msb of this stage's sums: the sum of two msb_prev sums, num2 apart,
-				// needs num2 + 1 more bits. It is capped at len_res - 1, and num7 counts the top
-				// bits dropped. The comment warns when more than one bit is cut.
-				int num6 = msb_prev + num2 + 1;
-				int num7 = 0;
-				if (num6 > this.len_res - 1)
+				int group = span + span;
+				int group_last = group - 1;
+				int span_last = span - 1;
+				// msb_sum is the msb of this stage's sums: the sum of two msb_prev sums, span
+				// apart, needs span + 1 more bits. It is capped at len_res - 1, and cut counts the
+				// top bits dropped. The comment warns when more than one bit is cut.
+				int msb_sum = msb_prev + span + 1;
+				int cut = 0;
+				if (msb_sum > this.len_res - 1)
 				{
-					num7 = num6 - (this.len_res - 1);
-					num6 = this.len_res - 1;
-					if (num7 > 1)
+					cut = msb_sum - (this.len_res - 1);
+					msb_sum = this.len_res - 1;
+					if (cut > 1)
 					{
-						source.code.Text += string.Format("\t// warning: cut ({0}) > 1\r\n", num7);
+						source.code.Text += string.Format("\t// warning: cut ({0}) > 1\r\n", cut);
 					}
 				}
-				source.code.Text += string.Format("\t// stage {0}\r\n", num);
+				source.code.Text += string.Format("\t// stage {0}\r\n", stage);
 				for (int j = 0; j < this.len_yy; j++)
 				{
-					// Exactly one j per group of num3 names a pair whose lower member is j - num4.
-					// The second test skips groups that start past the last real term.
-					if (j % num3 == num4 && j - num4 < this.len_y)
+					// Exactly one j per group of indexes names a pair whose lower member is
+					// j - group_last. The second test skips groups that start past the last real
+					// term.
+					if (j % group == group_last && j - group_last < this.len_y)
 					{
-						string text2 = string.Format("_sum_{0}_{1}", num, j - num4);
-						string text3 = string.Format("_sum_{0}_{1}", num, j - num5);
+						string lower = string.Format("_sum_{0}_{1}", stage, j - group_last);
+						string upper = string.Format("_sum_{0}_{1}", stage, j - span_last);
 						// When the upper partner exists, the two sums are added, the upper one
-						// shifted by num2 zero bits. Otherwise the lone sum is passed on,
+						// shifted by span zero bits. Otherwise the lone sum is passed on,
 						// sign-extended to the next stage's width.
-						if (j - num5 < this.len_y)
+						if (j - span_last < this.len_y)
 						{
-							source.code.Text += string.Format("\twire [{0}:0] _sum_{1}_{2} = \r\n", num6, num + 1, j - num4);
-							source.code.Text += string.Format("\t\t{0} + \r\n", Module1.fill_cut(num2 + 1 - num7, true, text2, msb_prev, ""));
-							source.code.Text += string.Format("\t\t{0};\r\n", Module1.fill_cut(1 - num7, true, text3, msb_prev, string.Format("{0}'b0", num2)));
+							source.code.Text += string.Format("\twire [{0}:0] _sum_{1}_{2} = \r\n", msb_sum, stage + 1, j - group_last);
+							source.code.Text += string.Format("\t\t{0} + \r\n", Module1.fill_cut(span + 1 - cut, true, lower, msb_prev, ""));
+							source.code.Text += string.Format("\t\t{0};\r\n", Module1.fill_cut(1 - cut, true, upper, msb_prev, string.Format("{0}'b0", span)));
 						}
 						else
 						{
-							source.code.Text += string.Format("\twire [{0}:0] _sum_{1}_{2} = \r\n", num6, num + 1, j - num4);
-							source.code.Text += string.Format("\t\t{{{0}, {1}}};\r\n", Module1.FillBitsCounted(num2 + 1 - num7, true, text2, msb_prev), text2);
+							source.code.Text += string.Format("\twire [{0}:0] _sum_{1}_{2} = \r\n", msb_sum, stage + 1, j - group_last);
+							source.code.Text += string.Format("\t\t{{{0}, {1}}};\r\n", Module1.FillBitsCounted(span + 1 - cut, true, lower, msb_prev), lower);
 						}
 					}
 				}
-				msb_prev = num6;
-				num++;
-				num2 *= 2;
+				msb_prev = msb_sum;
+				stage++;
+				span *= 2;
 			}
 			source.code.Text += string.Format("\tassign {0} = {1};\r\n", this.name0.Text, this.clip.eq_out);
-			if (flag)
+			if (need_flag)
 			{
 				source.code.Text += string.Format("\tassign {0} = {1};\r\n", this.overflow.Text, this.clip.eq_flag);
 			}
@@ -725,14 +713,8 @@ namespace beta_1
 			source.code.Text += "/*\tcodes for placement\r\n";
 			// The placement text is written inside a block comment, so it can be copied without
 			// affecting the module.
-			source.code.Text += string.Format("\t{0} {0} (.{1}({1}), .{2}({2}), .{3}({3})", new object[]
-			{
-				this.module.Text,
-				this.name1.Text,
-				this.name2.Text,
-				this.name0.Text
-			});
-			if (flag)
+			source.code.Text += string.Format("\t{0} {0} (.{1}({1}), .{2}({2}), .{3}({3})", this.module.Text, this.name1.Text, this.name2.Text, this.name0.Text);
+			if (need_flag)
 			{
 				source.code.Text += string.Format(", .{0}({0}));\r\n", this.overflow.Text);
 			}
@@ -743,7 +725,7 @@ namespace beta_1
 			source.code.Text += string.Format("\twire [{0}:{1}] {2};\r\n", this.msb_in1, this.lsb_in1, this.name1.Text);
 			source.code.Text += string.Format("\twire [{0}:{1}] {2};\r\n", this.msb_in2, this.lsb_in2, this.name2.Text);
 			source.code.Text += string.Format("\twire [{0}:{1}] {2};\r\n", this.msb_out, this.lsb_out, this.name0.Text);
-			if (flag)
+			if (need_flag)
 			{
 				source.code.Text += string.Format("\twire {0};\r\n", this.overflow.Text);
 			}
@@ -873,67 +855,58 @@ namespace beta_1
 
 		private void get0_Click(object sender, EventArgs e)
 		{
-			string[] array = null;
-			string text = this.extract.selected_line;
-			if (text == null)
+			string[] tokens = null;
+			string line = this.extract.selected_line;
+			if (line == null)
 			{
 				return;
 			}
 			// The selected line is split on single spaces. Tokens 4, 6 and 8 are taken as name,
 			// msb and lsb. A module header line is ignored.
-			array = text.Split(new char[]
-			{
-				' '
-			});
-			if (array[0] == "module")
+			tokens = line.Split(' ');
+			if (tokens[0] == "module")
 			{
 				return;
 			}
-			this.name0.Text = array[4];
-			this.msb0.Text = array[6];
-			this.lsb0.Text = array[8];
+			this.name0.Text = tokens[4];
+			this.msb0.Text = tokens[6];
+			this.lsb0.Text = tokens[8];
 		}
 
 		private void get1_Click(object sender, EventArgs e)
 		{
-			string[] array = null;
-			string text = this.extract.selected_line;
-			if (text == null)
+			string[] tokens = null;
+			string line = this.extract.selected_line;
+			if (line == null)
 			{
 				return;
 			}
-			array = text.Split(new char[]
-			{
-				' '
-			});
-			if (array[0] == "module")
+			tokens = line.Split(' ');
+			if (tokens[0] == "module")
 			{
 				return;
 			}
-			this.name1.Text = array[4];
-			this.msb1.Text = array[6];
-			this.lsb1.Text = array[8];
+			this.name1.Text = tokens[4];
+			this.msb1.Text = tokens[6];
+			this.lsb1.Text = tokens[8];
 		}
 
 		private void get2_Click(object sender, EventArgs e)
 		{
-			string[] array = null;
-			string text = this.extract.selected_line;
-			if (text == null)
+			string[] tokens = null;
+			string line = this.extract.selected_line;
+			if (line == null)
 			{
 				return;
 			}
-			array = text.Split(new char[]
-			{
-				' '
-			});
-			if (array[0] == "module")
+			tokens = line.Split(' ');
+			if (tokens[0] == "module")
 			{
 				return;
 			}
-			this.name2.Text = array[4];
-			this.msb2.Text = array[6];
-			this.lsb2.Text = array[8];
+			this.name2.Text = tokens[4];
+			this.msb2.Text = tokens[6];
+			this.lsb2.Text = tokens[8];
 		}
 
 		/// <summary>
@@ -957,7 +930,7 @@ namespace beta_1
 		/// On explicit disposal, the child windows are closed first. base.Dispose still runs if
 		/// closing throws.
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
