@@ -662,8 +662,7 @@ namespace beta_1
         {
             try
             {
-                int v = int.Parse(str);
-                return v;
+                return int.Parse(str);
             }
             catch (Exception)
             {
@@ -725,7 +724,6 @@ namespace beta_1
             string[] words;
             string s = null;
             words = null;
-            object[] st = null;
 
             s = extract.selected_line;
             if (s == null) return;
@@ -737,13 +735,9 @@ namespace beta_1
             if (words[4] == name0.Text) return;
             if (words[4] == names.Text) return;
 
-            st = new object[3];
-            st[0] = words[4];
-            st[1] = words[6];
-            st[2] = words[8];
-            textBox3.Text = (string)st[0];
-            textBox2.Text = (string)st[1];
-            textBox1.Text = (string)st[2];
+            textBox3.Text = words[4];
+            textBox2.Text = words[6];
+            textBox1.Text = words[8];
         }
 
         private void gets_Click(object sender, EventArgs e)
