@@ -1211,7 +1211,7 @@ namespace beta_1
         /// <summary>
         /// Recomputes shift_max from the current in2 value. In const mode shift_max keeps the
         /// constant's sign, unlike set_as_radiobutton, which stores its magnitude. In width modes
-        /// it stores 2^w - 1, while set_as_radiobutton stores 2^w.
+        /// it stores 2^w - 1, as set_as_radiobutton does.
         /// </summary>
         void set_shift_max()
         {
@@ -1224,8 +1224,7 @@ namespace beta_1
             }
             else
             {
-                decimal t2 = in2_const.Value;
-                shift_width = (int)t2;
+                shift_width = (int)in2_const.Value;
                 for (int i = 0; i < tmp_shift_const; i++)
                 {
                     tmp_shift_max = tmp_shift_max + tmp_shift_max;
