@@ -44,11 +44,8 @@ namespace msclr.interop
 		/// </summary>
 		private void DestroyContext()
 		{
-			LinkedList<object>.Enumerator enumerator = _clean_up_list.GetEnumerator();
-			object current;
-			while (enumerator.MoveNext())
+			foreach (object current in _clean_up_list)
 			{
-				current = enumerator.Current;
 				if (current is IDisposable disposable)
 				{
 					disposable.Dispose();
@@ -56,7 +53,7 @@ namespace msclr.interop
 			}
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
@@ -103,7 +100,7 @@ namespace msclr.interop
 			}
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
@@ -143,7 +140,7 @@ namespace msclr.interop
 			}
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
