@@ -16,7 +16,7 @@ namespace beta_1
 
 		private int pou;
 
-		public string InputName
+		public string Nin
 		{
 			get
 			{
@@ -40,7 +40,7 @@ namespace beta_1
 			}
 		}
 
-		public string OutputName
+		public string Nof
 		{
 			get
 			{
@@ -64,7 +64,7 @@ namespace beta_1
 			}
 		}
 
-		public int InputEnd
+		public int Mou
 		{
 			get
 			{
@@ -88,7 +88,7 @@ namespace beta_1
 			}
 		}
 
-		public int OutputPadding
+		public int Pou
 		{
 			get
 			{
@@ -113,217 +113,215 @@ namespace beta_1
 
 		public string convert_ss()
 		{
-			string text2 = null;
-			string text3 = null;
-			string arg = null;
-			string arg2 = null;
+			string over_min = null;
+			string over_max = null;
+			string maxou = null;
+			string minou = null;
 			string result = null;
 			// Shift between input and output fraction positions: pou - pin. Example: pin=4, pou=6
 			// gives 2, so two zero bits are appended on the right; a negative value drops that
 			// many low input bits instead.
-			int num = pou - pin;
-			// Number of high pad bits needed after the shift; e.g. mou=7, min=0, num=2 gives 5
+			int shift = pou - pin;
+			// Number of high pad bits needed after the shift; e.g. mou=7, min=0, shift=2 gives 5
 			// copies of the sign bit. Zero or less means no padding and the top is taken from bit
-			// mou - num.
-			int num2 = mou - min - num;
-			string text4 = $"{nin}[{min}]";
-			string text5;
+			// mou - shift.
+			int pad = mou - min - shift;
+			string fill = $"{nin}[{min}]";
+			string body;
 			// Braces are doubled inside the interpolated string, so this emits a replication such
 			// as {{5{x[0]}}, x[7: in the generated text.
-			text5 = ((num2 > 0) ? $"{{{{{num2}{{{text4}}}}}, {nin}[{mou}:" : $"{{{nin}[{mou - num}:");
-			text5 = ((num <= 0) ? (text5 + $"{-num}]}}") : (text5 + $"0], {{{num}{{1'b0}}}}}}"));
+			body = ((pad > 0) ? $"{{{{{pad}{{{fill}}}}}, {nin}[{mou}:" : $"{{{nin}[{mou - shift}:");
+			body = ((shift <= 0) ? (body + $"{-shift}]}}") : (body + $"0], {{{shift}{{1'b0}}}}}}"));
 			// Overflow is possible only when more integer bits are dropped than kept, i.e. min -
 			// pin exceeds mou - pou; otherwise the plain shifted slice is emitted.
-			bool flag = min - pin > mou - pou;
+			bool over = min - pin > mou - pou;
 			// Positive overflow: sign bit clear but some dropped high bit set. The result clamps
 			// to the largest positive value, a zero followed by mou ones.
-			text3 = $"~{nin}[{min}] & |{nin}[{min}:{mou - num}]";
+			over_max = $"~{nin}[{min}] & |{nin}[{min}:{mou - shift}]";
 			// Negative overflow: sign bit set but not all dropped high bits set; the result clamps
 			// to the most negative value.
-			text2 = $"{nin}[{min}] & ~&{nin}[{min}:{mou - num}]";
-			arg = $"{{1'b0, {{{mou}{{1'b1}}}}}}";
-			arg2 = $"{{1'b1, {{{mou}{{1'b0}}}}}}";
-			if (flag)
+			over_min = $"{nin}[{min}] & ~&{nin}[{min}:{mou - shift}]";
+			maxou = $"{{1'b0, {{{mou}{{1'b1}}}}}}";
+			minou = $"{{1'b1, {{{mou}{{1'b0}}}}}}";
+			if (over)
 			{
-				result = $"\t\t{text3} ? {arg} : (\r\n" + $"\t\t{text2} ? {arg2} : \r\n" + $"\t\t{text5});\r\n";
+				result = $"\t\t{over_max} ? {maxou} : (\r\n" + $"\t\t{over_min} ? {minou} : \r\n" + $"\t\t{body});\r\n";
 			}
 			else
 			{
-				result = $"\t\t{text5};\r\n";
+				result = $"\t\t{body};\r\n";
 			}
 			return result;
 		}
 
 		public string convert_su()
 		{
-			string text2 = null;
-			string text3 = null;
-			string arg = null;
-			string arg2 = null;
+			string over_min = null;
+			string over_max = null;
+			string maxou = null;
+			string minou = null;
 			string result = null;
-			int num = pou - pin;
-			int num2 = mou - min - num;
+			int shift = pou - pin;
+			int pad = mou - min - shift;
 			// Signed to unsigned pads with zeros, not the sign bit, because a negative input is
 			// clipped to zero anyway.
-			string text4 = "1'b0";
-			string text5;
-			text5 = ((num2 > 0) ? $"{{{{{num2}{{{text4}}}}}, {nin}[{mou}:" : $"{{{nin}[{mou - num}:");
-			text5 = ((num <= 0) ? (text5 + $"{-num}]}}") : (text5 + $"0], {{{num}{{1'b0}}}}}}"));
-			bool flag = min - pin > mou - pou;
-			text3 = $"~{nin}[{min}] & |{nin}[{min}:{mou + 1 - num}]";
+			string fill = "1'b0";
+			string body;
+			body = ((pad > 0) ? $"{{{{{pad}{{{fill}}}}}, {nin}[{mou}:" : $"{{{nin}[{mou - shift}:");
+			body = ((shift <= 0) ? (body + $"{-shift}]}}") : (body + $"0], {{{shift}{{1'b0}}}}}}"));
+			bool over = min - pin > mou - pou;
+			over_max = $"~{nin}[{min}] & |{nin}[{min}:{mou + 1 - shift}]";
 			// Any negative input is treated as underflow, so this test is emitted even when no
 			// integer bits are dropped.
-			text2 = $"{nin}[{min}]";
+			over_min = $"{nin}[{min}]";
 			// Unsigned saturation uses all mou + 1 bits, so there is no sign bit in the clamped
 			// values.
-			arg = $"{{{mou + 1}{{1'b1}}}}";
-			arg2 = $"{{{mou + 1}{{1'b0}}}}";
-			if (flag)
+			maxou = $"{{{mou + 1}{{1'b1}}}}";
+			minou = $"{{{mou + 1}{{1'b0}}}}";
+			if (over)
 			{
-				result = $"\t\t{text3} ? {arg} : (\r\n" + $"\t\t{text2} ? {arg2} : \r\n" + $"\t\t{text5});\r\n";
+				result = $"\t\t{over_max} ? {maxou} : (\r\n" + $"\t\t{over_min} ? {minou} : \r\n" + $"\t\t{body});\r\n";
 			}
 			else
 			{
-				result = $"\t\t{text2} ? {arg2} : \r\n" + $"\t\t{text5};\r\n";
+				result = $"\t\t{over_min} ? {minou} : \r\n" + $"\t\t{body};\r\n";
 			}
 			return result;
 		}
 
 		public string convert_us()
 		{
-			string arg = null;
-			string text2 = null;
-			string text3 = null;
+			string body = null;
+			string over_max = null;
+			string maxou = null;
 			string result = null;
-			int num = pou - pin;
-			int num2 = mou - min - num;
-			string text4 = "1'b0";
-			if (num2 <= 0)
+			int shift = pou - pin;
+			int pad = mou - min - shift;
+			string fill = "1'b0";
+			if (pad <= 0)
 			{
-				arg = $"{{{nin}[{mou - num}:";
+				body = $"{{{nin}[{mou - shift}:";
 			}
 			else
 			{
-				string text5 = num2.ToString();
-				arg = $"{{{{{text5}{{{text4}}}}}, {nin}[{mou}:";
+				body = $"{{{{{pad}{{{fill}}}}}, {nin}[{mou}:";
 			}
-			arg = ((num <= 0) ? (arg + $"{-num}]}}") : (arg + $"0], {{{num}{{1'b0}}}}}}"));
+			body = ((shift <= 0) ? (body + $"{-shift}]}}") : (body + $"0], {{{shift}{{1'b0}}}}}}"));
 			// Uses >= rather than >, unlike the other cases, so an unsigned input with equal
 			// integer range still gets the saturation test that keeps the output sign bit clear.
-			bool flag = min - pin >= mou - pou;
-			text2 = $"|{nin}[{min}:{mou - num}]";
-			text3 = $"{{1'b0, {{{mou}{{1'b1}}}}}}";
-			if (flag)
+			bool over = min - pin >= mou - pou;
+			over_max = $"|{nin}[{min}:{mou - shift}]";
+			maxou = $"{{1'b0, {{{mou}{{1'b1}}}}}}";
+			if (over)
 			{
-				result = $"\t\t{text2} ? {text3} : \r\n" + $"\t\t{arg};\r\n";
+				result = $"\t\t{over_max} ? {maxou} : \r\n" + $"\t\t{body};\r\n";
 			}
 			else
 			{
-				result = $"\t\t{arg};\r\n";
+				result = $"\t\t{body};\r\n";
 			}
 			return result;
 		}
 
 		public string convert_uu()
 		{
-			string arg = null;
-			string text2 = null;
-			string text3 = null;
+			string body = null;
+			string over_max = null;
+			string maxou = null;
 			string result = null;
-			int num = pou - pin;
-			int num2 = mou - min - num;
-			string text4 = "1'b0";
-			if (num2 <= 0)
+			int shift = pou - pin;
+			int pad = mou - min - shift;
+			string fill = "1'b0";
+			if (pad <= 0)
 			{
-				arg = $"{{{nin}[{mou - num}:";
+				body = $"{{{nin}[{mou - shift}:";
 			}
 			else
 			{
-				string text5 = num2.ToString();
-				arg = $"{{{{{text5}{{{text4}}}}}, {nin}[{mou}:";
+				body = $"{{{{{pad}{{{fill}}}}}, {nin}[{mou}:";
 			}
-			arg = ((num <= 0) ? (arg + $"{-num}]}}") : (arg + $"0], {{{num}{{1'b0}}}}}}"));
-			bool flag = min - pin > mou - pou;
-			text2 = $"|{nin}[{min}:{mou + 1 - num}]";
-			text3 = $"{{{mou + 1}{{1'b1}}}}";
-			if (flag)
+			body = ((shift <= 0) ? (body + $"{-shift}]}}") : (body + $"0], {{{shift}{{1'b0}}}}}}"));
+			bool over = min - pin > mou - pou;
+			over_max = $"|{nin}[{min}:{mou + 1 - shift}]";
+			maxou = $"{{{mou + 1}{{1'b1}}}}";
+			if (over)
 			{
-				result = $"\t\t{text2} ? {text3} : (\r\n" + $"\t\t{arg});\r\n";
+				result = $"\t\t{over_max} ? {maxou} : (\r\n" + $"\t\t{body});\r\n";
 			}
 			else
 			{
-				result = $"\t\t{arg};\r\n";
+				result = $"\t\t{body};\r\n";
 			}
 			return result;
 		}
 
 		/// <summary>
-		/// Each flagstr_ method returns the assign line for the overflow flag named by OutputName,
+		/// Each flagstr_ method returns the assign line for the overflow flag named by Nof,
 		/// built with the same tests as its convert_ counterpart. It returns an empty string when
 		/// no overflow can occur.
 		/// </summary>
 		public string flagstr_ss()
 		{
-			string text = null;
-			string text2 = null;
+			string over_max = null;
+			string over_min = null;
 			string result = null;
-			int num = pou - pin;
-			text = $"~{nin}[{min}] & |{nin}[{min}:{mou - num}]";
-			text2 = $"{nin}[{min}] & ~&{nin}[{min}:{mou - num}]";
+			int shift = pou - pin;
+			over_max = $"~{nin}[{min}] & |{nin}[{min}:{mou - shift}]";
+			over_min = $"{nin}[{min}] & ~&{nin}[{min}:{mou - shift}]";
 			result = "";
 			if (min - pin > mou - pou)
 			{
-				result += $"\tassign {nof} = \r\n" + $"\t\t{text} |\r\n" + $"\t\t{text2} ;\r\n";
+				result += $"\tassign {nof} = \r\n" + $"\t\t{over_max} |\r\n" + $"\t\t{over_min} ;\r\n";
 			}
 			return result;
 		}
 
 		public string flagstr_su()
 		{
-			string text = null;
-			string text2 = null;
+			string over_max = null;
+			string over_min = null;
 			string result = null;
-			int num = pou - pin;
-			text = $"~{nin}[{min}] & |{nin}[{min}:{mou + 1 - num}]";
-			text2 = $"{nin}[{min}]";
+			int shift = pou - pin;
+			over_max = $"~{nin}[{min}] & |{nin}[{min}:{mou + 1 - shift}]";
+			over_min = $"{nin}[{min}]";
 			result = "";
 			if (min - pin > mou - pou)
 			{
 				// The flag is raised on clipping of large values or on any negative input.
-				result += $"\tassign {nof} = \r\n" + $"\t\t{text} | " + $"{text2};\r\n";
+				result += $"\tassign {nof} = \r\n" + $"\t\t{over_max} | " + $"{over_min};\r\n";
 			}
 			else
 			{
 				// When no high bits are dropped, only the sign bit can signal a lost value.
-				result += $"\tassign {nof} = {text2};\r\n";
+				result += $"\tassign {nof} = {over_min};\r\n";
 			}
 			return result;
 		}
 
 		public string flagstr_us()
 		{
-			string text = null;
+			string over_max = null;
 			string result = null;
-			int num = pou - pin;
-			text = $"|{nin}[{min}:{mou - num}]";
+			int shift = pou - pin;
+			over_max = $"|{nin}[{min}:{mou - shift}]";
 			result = "";
 			if (min - pin >= mou - pou)
 			{
-				result += $"\tassign {nof} = {text};\r\n";
+				result += $"\tassign {nof} = {over_max};\r\n";
 			}
 			return result;
 		}
 
 		public string flagstr_uu()
 		{
-			string text = null;
+			string over_max = null;
 			string result = null;
-			int num = pou - pin;
-			text = $"|{nin}[{min}:{mou + 1 - num}]";
+			int shift = pou - pin;
+			over_max = $"|{nin}[{min}:{mou + 1 - shift}]";
 			result = "";
 			if (min - pin > mou - pou)
 			{
-				result += $"\tassign {nof} = {text};\r\n";
+				result += $"\tassign {nof} = {over_max};\r\n";
 			}
 			return result;
 		}
