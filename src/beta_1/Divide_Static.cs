@@ -124,11 +124,6 @@ namespace beta_1
 			// For example, 8-bit and 4-bit operands give length_s = 11.
 			length_s = (length_num + length_den) - 1;
 				
-			if (clip_q != null)
-				{
-				if (clip_q is IDisposable)
-					((IDisposable)clip_q).Dispose();
-				}
 			// wk is the output width minus one. It is computed the same way, but without the + 1.
 			wk = (getnum(msb2.Text) - getnum(lsb2.Text))<0 ? -(getnum(msb2.Text) - getnum(lsb2.Text)) :(getnum(msb2.Text) - getnum(lsb2.Text));
 			// The source index passed to Clip is one less when the result is unsigned. Each
@@ -138,11 +133,6 @@ namespace beta_1
 				"_ou_q", signed_q, wk, getnum(point2.Text),
 				overflow_q.Text, clipping_q.Checked, false);
 
-			if (clip_s != null)
-				{
-				if (clip_s is IDisposable)
-					((IDisposable)clip_s).Dispose();
-				}
 			wk = (getnum(msb3.Text) - getnum(lsb3.Text))<0 ? -(getnum(msb3.Text) - getnum(lsb3.Text)) :(getnum(msb3.Text) - getnum(lsb3.Text));
 			clip_s = new Clip("_s_sig", signed_sres, signed_sres ? length_s : length_s - 1, point_s,
 				"_ou_s", signed_s, wk, getnum(point3.Text),
@@ -176,21 +166,11 @@ namespace beta_1
 			length_q = length_num + ex_div;
 			point_s = (point_q + point_den + length_num) - 1;
 			length_s = (length_num + length_den) - 1;
-			if (clip_q != null)
-				{
-				if (clip_q is IDisposable)
-					((IDisposable)clip_q).Dispose();
-				}
 			wk = (getnum(msb2.Text) - getnum(lsb2.Text))<0 ? -(getnum(msb2.Text) - getnum(lsb2.Text)) :(getnum(msb2.Text) - getnum(lsb2.Text));
 			clip_q = new Clip("_q_sig", signed_qres, signed_qres ? length_q : length_q - 1, point_q,
 				"_ou_q", signed_q, wk, getnum(point2.Text),
 				overflow_q.Text, clipping_q.Checked, false);
 
-			if (clip_s != null)
-				{
-				if (clip_s is IDisposable)
-					((IDisposable)clip_s).Dispose();
-				}
 			wk = (getnum(msb3.Text) - getnum(lsb3.Text))<0 ? -(getnum(msb3.Text) - getnum(lsb3.Text)) :(getnum(msb3.Text) - getnum(lsb3.Text));
 			clip_s = new Clip("_s_sig", signed_sres, signed_sres ? length_s : length_s - 1, point_s,
 				"_ou_s", signed_s, wk, getnum(point3.Text),
@@ -1304,22 +1284,12 @@ get0.Enabled = true;
 				
 			signed_qres = signed_num || signed_den;
 			signed_sres = signed_num;
-			if (clip_q != null)
-				{
-				if (clip_q is IDisposable)
-					((IDisposable)clip_q).Dispose();
-				}
 			clip_q = new Clip("_q_sig", signed_qres, signed_qres ? length_q : length_q - 1, point_q,
 				"_ou_q", signed_q, (getnum(msb2.Text) - getnum(lsb2.Text))<0 ? -(getnum(msb2.Text) - getnum(lsb2.Text)) :(getnum(msb2.Text) - getnum(lsb2.Text)), getnum(point2.Text),
 				overflow_q.Text, clipping_q.Checked, false);
 		
 			enable_q(!(clip_q.Oversrc == ""));
 
-			if (clip_s != null)
-				{
-				if (clip_s is IDisposable)
-					((IDisposable)clip_s).Dispose();
-				}
 			clip_s = new Clip("_s_sig", signed_sres, signed_sres ? length_s : length_s - 1, point_s,
 				"_ou_s", signed_s, (getnum(msb3.Text) - getnum(lsb3.Text))<0 ? -(getnum(msb3.Text) - getnum(lsb3.Text)) :(getnum(msb3.Text) - getnum(lsb3.Text)),  getnum(point3.Text),
 				overflow_s.Text, clipping_s.Checked, false);
@@ -1338,11 +1308,6 @@ get0.Enabled = true;
 			signed_den = sign1.Checked;
 				
 			signed_qres = signed_num || signed_den;
-			if (clip_q != null)
-				{
-				if (clip_q is IDisposable)
-					((IDisposable)clip_q).Dispose();
-				}
 			clip_q = new Clip("_q_sig", signed_qres, signed_qres ? length_q : length_q - 1, point_q,
 				"_ou_q", signed_q, (getnum(msb2.Text) - getnum(lsb2.Text))<0 ? -(getnum(msb2.Text) - getnum(lsb2.Text)) :(getnum(msb2.Text) - getnum(lsb2.Text)), getnum(point2.Text),
 				overflow_q.Text, clipping_q.Checked, false);
@@ -1352,11 +1317,6 @@ get0.Enabled = true;
 		private void sign2_CheckedChanged(object sender, System.EventArgs e)
 		{
 			signed_q = sign2.Checked;
-			if (clip_q != null)
-				{
-				if (clip_q is IDisposable)
-					((IDisposable)clip_q).Dispose();
-				}
 			clip_q = new Clip("_q_sig", signed_qres, signed_qres ? length_q : length_q - 1, point_q,
 				"_ou_q", signed_q, (getnum(msb2.Text) - getnum(lsb2.Text))<0 ? -(getnum(msb2.Text) - getnum(lsb2.Text)) :(getnum(msb2.Text) - getnum(lsb2.Text)), getnum(point2.Text),
 				overflow_q.Text, clipping_q.Checked, false);
@@ -1367,11 +1327,6 @@ get0.Enabled = true;
 		private void sign3_CheckedChanged(object sender, System.EventArgs e)
 		{
 			signed_s = sign3.Checked;
-			if (clip_s != null)
-				{
-				if (clip_s is IDisposable)
-					((IDisposable)clip_s).Dispose();
-				}
 			clip_s = new Clip("_s_sig", signed_sres, signed_sres ? length_s : length_s - 1, point_s,
 				"_ou_s", signed_s, (getnum(msb3.Text) - getnum(lsb3.Text))<0 ? -(getnum(msb3.Text) - getnum(lsb3.Text)) :(getnum(msb3.Text) - getnum(lsb3.Text)),  getnum(point3.Text),
 				overflow_s.Text, clipping_s.Checked, false);
@@ -1389,22 +1344,12 @@ get0.Enabled = true;
 			length_q = length_num + ex_div;
 			point_s = (point_q + point_den + length_num) - 1;
 			length_s = (length_num + length_den) - 1;
-			if (clip_q != null)
-				{
-				if (clip_q is IDisposable)
-					((IDisposable)clip_q).Dispose();
-				}
 			clip_q = new Clip("_q_sig", signed_qres, signed_qres ? length_q : length_q - 1, point_q,
 				"_ou_q", signed_q, (getnum(msb2.Text) - getnum(lsb2.Text))<0 ? -(getnum(msb2.Text) - getnum(lsb2.Text)) :(getnum(msb2.Text) - getnum(lsb2.Text)), getnum(point2.Text),
 				overflow_q.Text, clipping_q.Checked, false);
 			
 			enable_q(!(clip_q.Oversrc == ""));
 
-			if (clip_s != null)
-				{
-				if (clip_s is IDisposable)
-					((IDisposable)clip_s).Dispose();
-				}
 			clip_s = new Clip("_s_sig", signed_sres, signed_sres ? length_s : length_s - 1, point_s,
 				"_ou_s", signed_s, (getnum(msb3.Text) - getnum(lsb3.Text))<0 ? -(getnum(msb3.Text) - getnum(lsb3.Text)) :(getnum(msb3.Text) - getnum(lsb3.Text)),  getnum(point3.Text),
 				overflow_s.Text, clipping_s.Checked, false);
@@ -1418,22 +1363,12 @@ get0.Enabled = true;
 			length_q = length_num + ex_div;
 			point_s = (point_q + point_den + length_num) - 1;
 			length_s = (length_num + length_den) - 1;
-			if (clip_q != null)
-				{
-				if (clip_q is IDisposable)
-					((IDisposable)clip_q).Dispose();
-				}
 			clip_q = new Clip("_q_sig", signed_qres, signed_qres ? length_q : length_q - 1, point_q,
 				"_ou_q", signed_q, (getnum(msb2.Text) - getnum(lsb2.Text))<0 ? -(getnum(msb2.Text) - getnum(lsb2.Text)) :(getnum(msb2.Text) - getnum(lsb2.Text)), getnum(point2.Text),
 				overflow_q.Text, clipping_q.Checked, false);
 			
 			enable_q(!(clip_q.Oversrc == ""));
 
-			if (clip_s != null)
-				{
-				if (clip_s is IDisposable)
-					((IDisposable)clip_s).Dispose();
-				}
 			clip_s = new Clip("_s_sig", signed_sres, signed_sres ? length_s : length_s - 1, point_s,
 				"_ou_s", signed_s, (getnum(msb3.Text) - getnum(lsb3.Text))<0 ? -(getnum(msb3.Text) - getnum(lsb3.Text)) :(getnum(msb3.Text) - getnum(lsb3.Text)),  getnum(point3.Text),
 				overflow_s.Text, clipping_s.Checked, false);
@@ -1449,11 +1384,6 @@ get0.Enabled = true;
 			point_num = getnum(point0.Text);
 			ex_div = point_q - point_num + point_den;
 			length_q = length_num + ex_div;
-			if (clip_q != null)
-				{
-				if (clip_q is IDisposable)
-					((IDisposable)clip_q).Dispose();
-				}
 			clip_q = new Clip("_q_sig", signed_qres, signed_qres ? length_q : length_q - 1, point_q,
 				"_ou_q", signed_q, (getnum(msb2.Text) - getnum(lsb2.Text))<0 ? -(getnum(msb2.Text) - getnum(lsb2.Text)) :(getnum(msb2.Text) - getnum(lsb2.Text)), getnum(point2.Text),
 				overflow_q.Text, clipping_q.Checked, false);
@@ -1469,11 +1399,6 @@ get0.Enabled = true;
 			length_den = ((getnum(msb1.Text) - getnum(lsb1.Text))<0 ? -(getnum(msb1.Text) - getnum(lsb1.Text)) :(getnum(msb1.Text) - getnum(lsb1.Text))) + 1;
 			length_s = (length_num + length_den) - 1;
 
-			if (clip_s != null)
-				{
-				if (clip_s is IDisposable)
-					((IDisposable)clip_s).Dispose();
-				}
 			clip_s = new Clip("_s_sig", signed_sres, signed_sres ? length_s : length_s - 1, point_s,
 				"_ou_s", signed_s, (getnum(msb3.Text) - getnum(lsb3.Text))<0 ? -(getnum(msb3.Text) - getnum(lsb3.Text)) :(getnum(msb3.Text) - getnum(lsb3.Text)),  getnum(point3.Text),
 				overflow_s.Text, clipping_s.Checked, false);
@@ -1486,11 +1411,6 @@ get0.Enabled = true;
 			length_den = ((getnum(msb1.Text) - getnum(lsb1.Text))<0 ? -(getnum(msb1.Text) - getnum(lsb1.Text)) :(getnum(msb1.Text) - getnum(lsb1.Text))) + 1;
 			length_s = (length_num + length_den) - 1;
 
-			if (clip_s != null)
-				{
-				if (clip_s is IDisposable)
-					((IDisposable)clip_s).Dispose();
-				}
 			clip_s = new Clip("_s_sig", signed_sres, signed_sres ? length_s : length_s - 1, point_s,
 				"_ou_s", signed_s, (getnum(msb3.Text) - getnum(lsb3.Text))<0 ? -(getnum(msb3.Text) - getnum(lsb3.Text)) : (getnum(msb3.Text) - getnum(lsb3.Text)),  getnum(point3.Text),
 				overflow_s.Text, clipping_s.Checked, false);
@@ -1504,22 +1424,12 @@ get0.Enabled = true;
 			ex_div = point_q - point_num + point_den;
 			length_q = length_num + ex_div;
 			point_s = (point_q + point_den + length_num) - 1;
-			if (clip_q != null)
-				{
-				if (clip_q is IDisposable)
-					((IDisposable)clip_q).Dispose();
-				}
 			clip_q = new Clip("_q_sig", signed_qres, signed_qres ? length_q : length_q - 1, point_q,
 				"_ou_q", signed_q, (getnum(msb2.Text) - getnum(lsb2.Text))<0 ? -(getnum(msb2.Text) - getnum(lsb2.Text)) :(getnum(msb2.Text) - getnum(lsb2.Text)), getnum(point2.Text),
 				overflow_q.Text, clipping_q.Checked, false);
 			
 			enable_q(!(clip_q.Oversrc == ""));
 
-			if (clip_s != null)
-				{
-				if (clip_s is IDisposable)
-					((IDisposable)clip_s).Dispose();
-				}
 			clip_s = new Clip("_s_sig", signed_sres, signed_sres ? length_s : length_s - 1, point_s,
 				"_ou_s", signed_s, (getnum(msb3.Text) - getnum(lsb3.Text))<0 ? -(getnum(msb3.Text) - getnum(lsb3.Text)) :(getnum(msb3.Text) - getnum(lsb3.Text)),  getnum(point3.Text),
 				overflow_s.Text, clipping_s.Checked, false);
@@ -1533,11 +1443,6 @@ get0.Enabled = true;
 		/// </summary>
 		private void msb2_TextChanged(object sender, System.EventArgs e)
 		{
-			if (clip_q != null)
-				{
-				if (clip_q is IDisposable)
-					((IDisposable)clip_q).Dispose();
-				}
 			clip_q = new Clip("_q_sig", signed_qres, signed_qres ? length_q : length_q - 1, point_q,
 				"_ou_q", signed_q, (getnum(msb2.Text) - getnum(lsb2.Text))<0 ? -(getnum(msb2.Text) - getnum(lsb2.Text)) :(getnum(msb2.Text) - getnum(lsb2.Text)), getnum(point2.Text),
 				overflow_q.Text, clipping_q.Checked, false);
@@ -1547,11 +1452,6 @@ get0.Enabled = true;
 
 		private void lsb2_TextChanged(object sender, System.EventArgs e)
 		{
-			if (clip_q != null)
-				{
-				if (clip_q is IDisposable)
-					((IDisposable)clip_q).Dispose();
-				}
 			clip_q = new Clip("_q_sig", signed_qres, signed_qres ? length_q : length_q - 1, point_q,
 				"_ou_q", signed_q, (getnum(msb2.Text) - getnum(lsb2.Text))<0 ? -(getnum(msb2.Text) - getnum(lsb2.Text)) :(getnum(msb2.Text) - getnum(lsb2.Text)), getnum(point2.Text),
 				overflow_q.Text, clipping_q.Checked, false);
@@ -1568,22 +1468,12 @@ get0.Enabled = true;
 			ex_div = point_q - point_num + point_den;
 			length_q = length_num + ex_div;
 			point_s = (point_q + point_den + length_num) - 1;
-			if (clip_q != null)
-				{
-				if (clip_q is IDisposable)
-					((IDisposable)clip_q).Dispose();
-				}
 			clip_q = new Clip("_q_sig", signed_qres, signed_qres ? length_q : length_q - 1, point_q,
 				"_ou_q", signed_q, (getnum(msb2.Text) - getnum(lsb2.Text))<0 ? -(getnum(msb2.Text) - getnum(lsb2.Text)) :(getnum(msb2.Text) - getnum(lsb2.Text)), getnum(point2.Text),
 				overflow_q.Text, clipping_q.Checked, false);
 			
 			enable_q(!(clip_q.Oversrc == ""));
 
-			if (clip_s != null)
-				{
-				if (clip_s is IDisposable)
-					((IDisposable)clip_s).Dispose();
-				}
 			clip_s = new Clip("_s_sig", signed_sres, signed_sres ? length_s : length_s - 1, point_s,
 				"_ou_s", signed_s, (getnum(msb3.Text) - getnum(lsb3.Text))<0 ? -(getnum(msb3.Text) - getnum(lsb3.Text)) :(getnum(msb3.Text) - getnum(lsb3.Text)),  getnum(point3.Text),
 				overflow_s.Text, clipping_s.Checked, false);
@@ -1593,11 +1483,6 @@ get0.Enabled = true;
 
 		private void msb3_TextChanged(object sender, System.EventArgs e)
 		{
-			if (clip_s != null)
-				{
-				if (clip_s is IDisposable)
-					((IDisposable)clip_s).Dispose();
-				}
 			clip_s = new Clip("_s_sig", signed_sres, signed_sres ? length_s : length_s - 1, point_s,
 				"_ou_s", signed_s, (getnum(msb3.Text) - getnum(lsb3.Text))<0 ? -(getnum(msb3.Text) - getnum(lsb3.Text)) :(getnum(msb3.Text) - getnum(lsb3.Text)),  getnum(point3.Text),
 				overflow_s.Text, clipping_s.Checked, false);
@@ -1607,11 +1492,6 @@ get0.Enabled = true;
 
 		private void lsb3_TextChanged(object sender, System.EventArgs e)
 		{
-			if (clip_s != null)
-				{
-				if (clip_s is IDisposable)
-					((IDisposable)clip_s).Dispose();
-				}
 			clip_s = new Clip("_s_sig", signed_sres, signed_sres ? length_s : length_s - 1, point_s,
 				"_ou_s", signed_s, (getnum(msb3.Text) - getnum(lsb3.Text))<0 ? -(getnum(msb3.Text) - getnum(lsb3.Text)) :(getnum(msb3.Text) - getnum(lsb3.Text)),  getnum(point3.Text),
 				overflow_s.Text, clipping_s.Checked, false);
@@ -1621,11 +1501,6 @@ get0.Enabled = true;
 
 		private void point3_TextChanged(object sender, System.EventArgs e)
 		{
-			if (clip_s != null)
-				{
-				if (clip_s is IDisposable)
-					((IDisposable)clip_s).Dispose();
-				}
 			clip_s = new Clip("_s_sig", signed_sres, signed_sres ? length_s : length_s - 1, point_s,
 				"_ou_s", signed_s, (getnum(msb3.Text) - getnum(lsb3.Text))<0 ? -(getnum(msb3.Text) - getnum(lsb3.Text)) :(getnum(msb3.Text) - getnum(lsb3.Text)),  getnum(point3.Text),
 				overflow_s.Text, clipping_s.Checked, false);
