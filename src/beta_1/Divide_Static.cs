@@ -827,14 +827,14 @@ namespace beta_1
 		/// dividend width, so the dividend must be at least as wide as the divisor. If it is
 		/// narrower, a Verilog comment line saying so is returned instead of a module.
 		/// </summary>
-		private string make_div1(int nim_length, int den_length)
+		private string make_div1(int num_length, int den_length)
 			{
 			string code = null;
 			string den_rep = null;
 			string tmp = null;
-			int p_num = nim_length - 1;
+			int p_num = num_length - 1;
 			int p_den = den_length - 1;
-			int w = nim_length - den_length;
+			int w = num_length - den_length;
 			// When the widths are equal, w is 0 and the divisor is used unpadded. A width of 0'b0
 			// would not be valid Verilog.
 			if (w < 0)
@@ -860,11 +860,11 @@ namespace beta_1
 			else
 				{
 				// With "non-restore" selected, _work_ is one bit wider than the dividend, so that
-				// bit nim_length holds the borrow of the subtraction. When it is set, the dividend
+				// bit num_length holds the borrow of the subtraction. When it is set, the dividend
 				// passes through unchanged and the quotient bit is 0.
-				code += string.Format("\twire [{0}:0] _work_ = _num_ - {1};\r\n", nim_length, tmp);
-				code += string.Format("\tassign _s_ = _work_[{0}] ? _num_ : _work_[{1}:0];\r\n", nim_length, p_num);
-				code += string.Format("\tassign _q_ = ~_work_[{0}];\r\n", nim_length);
+				code += string.Format("\twire [{0}:0] _work_ = _num_ - {1};\r\n", num_length, tmp);
+				code += string.Format("\tassign _s_ = _work_[{0}] ? _num_ : _work_[{1}:0];\r\n", num_length, p_num);
+				code += string.Format("\tassign _q_ = ~_work_[{0}];\r\n", num_length);
 				}
 			code += "endmodule\r\n";
 			return code;
