@@ -701,7 +701,7 @@ namespace beta_1
 			module_code = null;
 			System.Collections.Generic.List<WorkItem> wl, wl2;
 			wl = null;
-			string text0 = null;
+			string sum = null;
 			int iw0;
 			int len, reslen, var_len;
 			int mul_w;
@@ -836,7 +836,7 @@ namespace beta_1
 					len = len*2;
 				}
 				prod_num = 0;
-				text0 = "";
+				sum = "";
 				reslen = 0;
 				// Each pass adds neighbouring items pairwise into new _var_N wires and carries an
 				// unpaired item into the next pass, until one item is left.
@@ -856,7 +856,7 @@ namespace beta_1
 						{
 							name_num = prod_num;
 							prod_num++;
-							text0 = string.Format("_var_{0}",name_num);
+							sum = string.Format("_var_{0}",name_num);
 							// The higher item is left-shifted by the Base difference. Example:
 							// Bases 0 and 2 give {_var_, 2'b0} added to the zero-extended lower
 							// item.
@@ -865,11 +865,11 @@ namespace beta_1
 							// the len of the result
 							reslen = wo.Length + shift;
 			
-							module_code = string.Concat(module_code,string.Format("\twire [{0}:0] {1} =\r\n\t\t{{{2}'b0, {3}}} + {{{4}, {5}'b0}};\r\n",reslen,text0,reslen-wrk1.Length,wrk1.Name,wo.Name,shift));
+							module_code = string.Concat(module_code,string.Format("\twire [{0}:0] {1} =\r\n\t\t{{{2}'b0, {3}}} + {{{4}, {5}'b0}};\r\n",reslen,sum,reslen-wrk1.Length,wrk1.Name,wo.Name,shift));
 							
 							// The sum keeps the lower item's Base so that later shifts stay
 							// relative to it.
-							wrk = new WorkItem(text0, reslen,wrk1.Base);
+							wrk = new WorkItem(sum, reslen,wrk1.Base);
 							wl2.Add(wrk);
 							wrk1.Name = "";
 						}
@@ -889,18 +889,18 @@ namespace beta_1
 				// end of binary decomposition
 
 				// The one item left is the product, shifted up to its Base; no item means 0.
-				if(wl.Count==0) text0 = "1'b0";
-				else if(wl[0].Base>0) text0 = string.Format("{{{0}, {1}'b0}}",wl[0].Name,wl[0].Base);
-				else text0 = wl[0].Name;
+				if(wl.Count==0) sum = "1'b0";
+				else if(wl[0].Base>0) sum = string.Format("{{{0}, {1}'b0}}",wl[0].Name,wl[0].Base);
+				else sum = wl[0].Name;
 
 				// if it`s signed then ...
 				if(var_signed)
 				{
-					module_code = string.Concat(module_code,string.Format("\twire [{0}:0] _res_ = _sgn_ ? -{1} : {1};\r\n",res_len-1,text0));
+					module_code = string.Concat(module_code,string.Format("\twire [{0}:0] _res_ = _sgn_ ? -{1} : {1};\r\n",res_len-1,sum));
 				}
 				else
 				{
-					module_code = string.Concat(module_code,string.Format("\twire [{0}:0] _res_ = {1};\r\n",res_len-1,text0));
+					module_code = string.Concat(module_code,string.Format("\twire [{0}:0] _res_ = {1};\r\n",res_len-1,sum));
 				}
 
 				// _out_ and _over_ bring _res_ to the output's width, point and sign.
